@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class EnemyNormal9 : MonoBehaviour {
+	public GameObject bow;
+	public GameObject arrow;
+	// Use this for initialization
+	void Start () {
+		bow.SetActive(true);
+		arrow.SetActive(true);
+		// The loop is talking for 1 s, standing for 3 s and looking around for 4 s, repeating
+		// every 8 s.
+		Invoke("anim1",0);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	public void anim1(){
+		GetComponent<Animation>().CrossFade("ARCH_talking",0.2f);
+		Invoke ("anim2", 1);
+	}
+	public void anim2(){
+		GetComponent<Animation>().CrossFade("ARCH_StandingFree",0.2f);
+		Invoke ("anim3", 3);
+	}
+	public void anim3(){
+		GetComponent<Animation>().CrossFade("ARCH_looking_around",0.2f);
+		Invoke ("anim1", 4);
+	}
+	
+}

@@ -1,0 +1,132 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Arrow variant: 10 units per second, one health point per hit against controller.MAX_HEALTH, and
+/// it breaks once near camm.
+/// </summary>
+[Serializable]
+public class Ep : MonoBehaviour
+{
+	private Vector3 velocity;
+	private bool disabled = true;
+	private bool setSpeed;
+	private float life = 5f;
+	private float shootTime;
+	private bool goBackToQuiver;
+	private Vector3 quiverLocalPosition;
+	private Vector3 quiverLocalRotation;
+	private Transform quiver;
+	private bool forOnce1;
+	private bool forOnce2;
+	private float directionSetting;
+	public GameObject arrowPrefab;
+	[NonSerialized]
+	public static bool check = false;
+	[NonSerialized]
+	public static bool isBroken = false;
+	public bool isDraw = false;
+	public Texture isDrawTex;
+	public bool arrowIns = true;
+	public GameObject archerRagdoll;
+	public GameObject bloodPrefab;
+	public AudioClip arrowHitPlayer;
+	public AudioClip arrowHitPlayer1;
+	public AudioClip playerDeath;
+	public GameObject archer;
+	[NonSerialized]
+	public static bool playerHit;
+	public float dist;
+	public GameObject camm;
+	public virtual void Start ()
+	{
+		// isBroken is static, so each new Ep re-arms the break for all instances.
+		isBroken = true;
+		check = false;
+		Invoke ("colliderOn", 0.5f);
+		((Renderer)gameObject.GetComponent<Renderer> ()).enabled = true;
+		((Rigidbody)GetComponent<Rigidbody> ()).isKinematic = false;
+		quiverLocalPosition = ((Component)this).transform.localPosition;
+		quiverLocalRotation = ((Component)this).transform.localRotation.eulerAngles;
+		quiver = ((Component)this).transform.parent;
+		forOnce1 = true;
+		forOnce2 = true;
+		playerHit = false;
+	}
+
+	public virtual void Update ()
+	{
+		velocity = ((Component)this).transform.right * -10f;
+		((Component)this).transform.position = ((Component)this).transform.position + velocity * Time.deltaTime;
+		UnityEngine.Object.Destroy (((Component)this).gameObject, 4f);
+		dist = Mathf.Abs ((((Component)this).gameObject.transform.position - camm.transform.position).magnitude);
+		// Within 192.45 units of camm the component disables itself, stopping flight; the pending
+		// Invoke still fires on a disabled behaviour.
+		if (dist < 192.45f) {
+			((Behaviour)((Ep)gameObject.GetComponent (typeof(Ep)))).enabled = false;
+			if (isBroken) {
+				Invoke ("Broken", 0.2f);
+				isBroken = false;
+			}
+		}
+	}
+
+	public virtual void OnGUI ()
+	{
+		// Covers the whole screen with isDrawTex on every GUI pass while enabled.
+		GUI.DrawTexture (new Rect (0f, 0f, (float)Screen.width, (float)Screen.height), isDrawTex);
+	}
+
+	/// <summary>
+	/// Gravity plus a centre of mass shifted to x = -5 makes the arrow tip over as it drops.
+	/// </summary>
+	public virtual void Broken ()
+	{
+		((Rigidbody)gameObject.GetComponent<Rigidbody> ()).useGravity = true;
+		Vector3 centerOfMass = ((Rigidbody)gameObject.GetComponent<Rigidbody> ()).centerOfMass;
+		centerOfMass.x = -5f;
+		((Rigidbody)gameObject.GetComponent<Rigidbody> ()).centerOfMass = centerOfMass;
+		isDraw = true;
+	}
+
+	public virtual void OnCollisionEnter (Collision other)
+	{
+		PlayerRelativeControl.check = true;
+		if (((UnityEngine.Object)other.gameObject).name == "Third Person Control" || ((UnityEngine.Object)other.gameObject).name == "ArcherPlayer" || ((UnityEngine.Object)other.gameObject).name == "Player") {
+			((Collider)gameObject.GetComponent<Collider> ()).enabled = false;
+			((FireButton)((Component)GameObject.Find ("_FireButton").GetComponent (typeof(FireButton))).gameObject.GetComponent (typeof(FireButton))).zoomin ();
+			// Hit sounds play only while health is still above zero before this hit.
+			if (controller.MAX_HEALTH > 0 && PlayerPrefs.GetString ("MusicOn") == "True") {
+				GetComponent<AudioSource> ().PlayOneShot (arrowHitPlayer, 0.5f);
+				GetComponent<AudioSource> ().PlayOneShot (arrowHitPlayer1, 0.5f);
+			}
+			GameObject val = null;
+			((Renderer)gameObject.GetComponent<Renderer> ()).enabled = false;
+			val = ((GameObject)Instantiate (bloodPrefab, GameObject.Find ("ArcherPlayer").transform.position + new Vector3 (0f, 1f, 0f), GameObject.Find ("ArcherPlayer").transform.rotation));
+			playerHit = true;
+			UnityEngine.Object.Destroy (val, 1f);
+			print ("...........................before invoke...");
+			Invoke ("playerHitFalse", 0.9f);
+			// From 3, three hits reach 0 and the death sound plays.
+			controller.MAX_HEALTH--;
+			if (!(controller.MAX_HEALTH > 0))
+				if (PlayerPrefs.GetString ("MusicOn") == "True")
+					GetComponent<AudioSource> ().PlayOneShot (playerDeath, 0.5f);
+		}
+	}
+
+	public virtual void playerHitFalse ()
+	{
+		print ("...........................After invoke...");
+		FireButton.general = false;
+		FireButton.check = true;
+		playerHit = false;
+		Ep.check = true;
+		GameObject.Find ("ArcherPlayer").GetComponent<Animation> () ["shoot"].speed = 1f;
+	}
+
+	public virtual void colliderOn ()
+	{
+		((Collider)gameObject.GetComponent<Collider> ()).enabled = true;
+	}
+}
