@@ -24,7 +24,7 @@ public class DogAttack : MonoBehaviour {
 		PlayerRelativeControl.check=true;
 		if(other.gameObject.name == "Third Person Control" || other.gameObject.name == "ArcherPlayer")                
 		{
-			if (controller.MAX_HEALTH > 0 ) 
+			if (GameController.MAX_HEALTH > 0 ) 
 				if(PlayerPrefs.GetString("MusicOn")=="True")
 				this.GetComponent<AudioSource>().PlayOneShot(arrowHitPlayer,0.5F);
 
@@ -34,8 +34,8 @@ public class DogAttack : MonoBehaviour {
 			Invoke("playerHitFalse",0.9f);
 			// This assigns -1 rather than subtracting, so a single hit always leads to the death
 			// clip below.
-			controller.MAX_HEALTH=-1;
-			if (controller.MAX_HEALTH <=  0) 
+			GameController.MAX_HEALTH=-1;
+			if (GameController.MAX_HEALTH <=  0) 
 				if(PlayerPrefs.GetString("MusicOn")=="True")
 				this.GetComponent<AudioSource>().PlayOneShot(playerDeath,0.5F);
 		}

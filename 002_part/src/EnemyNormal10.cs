@@ -37,12 +37,12 @@ public class EnemyNormal10 : MonoBehaviour {
 		if(dist < 2)                        
 		{
 			isTrigger=true;
-			gameObject.GetComponent<PatrolBehaviornewlivemenu>().enabled = false;
+			gameObject.GetComponent<PatrolBehaviornew>().enabled = false;
 			if(isSwing){Invoke("SwingLeft",0);isSwing=false;}
 		} 	
 		// Once isThrust is set, the thrust is replayed and health is forced to -1 on every frame.
-		if(isThrust){gameObject.GetComponent<Animation>().CrossFade("ARCH_thrust",0.4f,PlayMode.StopSameLayer);controller.MAX_HEALTH=-1;}
-		if(check){gameObject.GetComponent<PatrolBehaviornewlivemenu>().enabled=true;check=false;}
+		if(isThrust){gameObject.GetComponent<Animation>().CrossFade("ARCH_thrust",0.4f,PlayMode.StopSameLayer);GameController.MAX_HEALTH=-1;}
+		if(check){gameObject.GetComponent<PatrolBehaviornew>().enabled=true;check=false;}
 		
 	}
 	

@@ -18,7 +18,7 @@ public class EnemyWaypointsActivation : MonoBehaviour
 	public GameObject horse;
 	public Transform cameraPivotParent;
 	public EnemyWaypointsActivation thisScript;
-	public PatrolBehaviorNext nextScript;
+	public PatrolBehaviornew nextScript;
 	public AudioClip playerJump;
 	public GameObject horseForVanish;
 	public GameObject mainCamera;

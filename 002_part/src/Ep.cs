@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Arrow variant: 10 units per second, one health point per hit against controller.MAX_HEALTH, and
+/// Arrow variant: 10 units per second, one health point per hit against GameController.MAX_HEALTH, and
 /// it breaks once near camm.
 /// </summary>
 [Serializable]
@@ -96,7 +96,7 @@ public class Ep : MonoBehaviour
 			((Collider)gameObject.GetComponent<Collider> ()).enabled = false;
 			((FireButton)((Component)GameObject.Find ("_FireButton").GetComponent (typeof(FireButton))).gameObject.GetComponent (typeof(FireButton))).zoomin ();
 			// Hit sounds play only while health is still above zero before this hit.
-			if (controller.MAX_HEALTH > 0 && PlayerPrefs.GetString ("MusicOn") == "True") {
+			if (GameController.MAX_HEALTH > 0 && PlayerPrefs.GetString ("MusicOn") == "True") {
 				GetComponent<AudioSource> ().PlayOneShot (arrowHitPlayer, 0.5f);
 				GetComponent<AudioSource> ().PlayOneShot (arrowHitPlayer1, 0.5f);
 			}
@@ -107,9 +107,9 @@ public class Ep : MonoBehaviour
 			UnityEngine.Object.Destroy (val, 1f);
 			print ("...........................before invoke...");
 			Invoke ("playerHitFalse", 0.9f);
-			// From 3, three hits reach 0 and the death sound plays.
-			controller.MAX_HEALTH--;
-			if (!(controller.MAX_HEALTH > 0))
+			// Each hit costs one health point; the hit that reaches 0 plays the death sound.
+			GameController.MAX_HEALTH--;
+			if (!(GameController.MAX_HEALTH > 0))
 				if (PlayerPrefs.GetString ("MusicOn") == "True")
 					GetComponent<AudioSource> ().PlayOneShot (playerDeath, 0.5f);
 		}

@@ -711,6 +711,9 @@ public class FireButton : MonoBehaviour {
 				
 				transformBlood = hit1.collider.gameObject.transform;
 				
+				// Each kill gets its own kill camera: camSet's Start decides whether it runs.
+				Instantiate(Actioncam);
+				
 				Destroy(bloodEffectStag,3);
 				
 				

@@ -606,6 +606,7 @@ public class GameController : MonoBehaviour
                 isDeathAds = false;
 			
 		}
+		HoverControl();
     }
 
     /// <summary>
