@@ -165,6 +165,9 @@ namespace Example
 		{
 			panels = new List<GameObject>();
 			Obj("Ads", null).AddComponent<Ads>();
+			GameObject music = Obj("GameMusic", null);
+			music.AddComponent<AudioSource>().clip = Clip("levelMusic");
+			music.AddComponent<GameMusic>();
 			GameObject ground = Obj("Terrain", null);
 			ground.AddComponent<Terrain>().height = 16.5f;
 			Box(ground, new Vector3(400, 1, 400), false).center = new Vector3(0, -0.5f, 0);
