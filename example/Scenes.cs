@@ -284,7 +284,7 @@ namespace Example
 			fakeCam.AddComponent<Camera>();
 			GameObject fakeCamPlayer = Obj("fakeCamPlayer", null, 60, 3, -5);
 			fakeCamPlayer.AddComponent<Camera>();
-			GameObject triggerCube = Obj("TriggerCube", null, 60, 1, 60);
+			GameObject triggerCube = Obj("TriggerCube", null, 60, 1, 65);
 			Box(triggerCube, new Vector3(10, 2, 4), true);
 			GameObject lastPoint = Obj("LastPointCube", null, 0, 0, -5);
 			GameObject midPoint = Obj("midPointCube", null, -20, 0, 10);
@@ -306,6 +306,7 @@ namespace Example
 				if (i == 0) first = archer;
 			}
 			first.mycamera = Inactive(Obj("introCam", null, 0, 3, 10));
+			first.mycamera.tag = "MainCamera";
 			first.mycamera.AddComponent<Camera>();
 			first.fireButton = fireButtonHud;
 			first.mainCamera = mainCamera;

@@ -27,6 +27,7 @@ static class Host
 	{
 		Bare();
 		Scenes.Register();
+		if (level == 2) PlayerPrefs.SetString("MusicOn", "True");
 		Engine.LoadLevel(level);
 		Engine.Frame();
 	}
@@ -64,4 +65,17 @@ static class Host
 
 	/// <summary>Runs to the given time since the scene started.</summary>
 	public static void RunTo(double time) { while (Engine.time < time - 1e-6) Engine.Frame(); }
+}
+
+static class Wait
+{
+	/// <summary>Steps frames until the condition holds, failing after the given real seconds.</summary>
+	public static void Until(System.Func<bool> condition, float seconds)
+	{
+		for (int i = 0; !condition(); i++)
+		{
+			Assert.True(i < seconds * 60, "timed out");
+			Engine.Frame();
+		}
+	}
 }
