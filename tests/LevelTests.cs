@@ -193,7 +193,7 @@ public class LevelTests
 		Engine.Run(8);
 		Assert.False(dog);
 
-		Target(new GameObject("rock"), "ENVobj");
+		Object.Destroy(Target(new GameObject("rock"), "ENVobj"));
 		Assert.Contains(Engine.sounds, s => s.clip.name.StartsWith("object"));
 
 		Engine.Run(1);
