@@ -67,6 +67,7 @@ namespace Example
 		static Texture2D Tex(int width, int height) { return new Texture2D(width, height); }
 
 		public static AnimationClip AnimClip(string name, float length) { return new AnimationClip(name, length); }
+		static AnimationClip Loop(string name) { AnimationClip c = AnimClip(name, 1); c.wrapMode = WrapMode.Loop; return c; }
 
 		/// <summary>An Animation holding one state per clip; a name alone gets a 1 s clip.</summary>
 		public static Animation Anim(GameObject g, params object[] clips)
@@ -159,7 +160,7 @@ namespace Example
 		// ---------------------------------------------------------------- scene 2, the horseback level
 
 		/// <summary>Where the level's archers stand: ahead of the rider, under the crosshair once the bow is drawn.</summary>
-		public static readonly Vector3 archerSpot = new Vector3(0, 0, 15.5f);
+		public static readonly Vector3 archerSpot = new Vector3(0, 0, 20.5f);
 
 		public static void Level()
 		{
@@ -279,7 +280,7 @@ namespace Example
 			// The intro's fake rider and cameras, and the ride of the fake horse beside the field.
 			GameObject fakeArcherHorse = Obj("fakeArcherHorse", null, -20, 0, 0);
 			GameObject fakeArcher = Obj("fakeArcher", null, -20, 0, 0);
-			Anim(fakeArcher, "idleBow");
+			Anim(fakeArcher, Loop("idleBow"));
 			GameObject fakeCam = Obj("fakeCam", null, -20, 3, -5);
 			fakeCam.AddComponent<Camera>();
 			GameObject fakeCamPlayer = Obj("fakeCamPlayer", null, 60, 3, -5);
@@ -387,7 +388,7 @@ namespace Example
 			hitBox.tag = "EnemyArcher1";
 			Box(hitBox, new Vector3(0.4f, 1.2f, 0.4f), false).center = new Vector3(0, 1, 0);
 			ArcherEnemyAI ai = g.AddComponent<ArcherEnemyAI>();
-			ai.attackDist = 15;
+			ai.attackDist = 20;
 			ai.model = g.transform;
 			ai.enemyForDist = g.transform;
 			ai.playerForDist = player;
@@ -412,12 +413,12 @@ namespace Example
 		static void Ride()
 		{
 			GameObject horse = Obj("Horse", null, 60, 0, 0);
-			Anim(horse, "horseGetOn", "horseTwoLegs", "horseWalk", "horseRun", "horseIdleShake");
+			Anim(horse, "horseGetOn", "horseTwoLegs", Loop("horseWalk"), Loop("horseRun"), Loop("horseIdleShake"));
 			horse.AddComponent<AudioSource>();
 			Capsule<CapsuleCollider>(horse, 0.8f, 2).isTrigger = true;
 			GameObject spine = Obj("HorseSpine", horse.transform, 0, 1.5f, 0);
 			GameObject rider = Obj("archerPlayer1", spine.transform);
-			Anim(rider, "archerHorseGetOn", "archerHorseTwoLegs", "walkHorseBow", "runHorseBow", "idleHorseBow", "archerHorseGetOff", "walkBow", "runBow", "crouchBow", "shoot");
+			Anim(rider, "archerHorseGetOn", "archerHorseTwoLegs", Loop("walkHorseBow"), Loop("runHorseBow"), Loop("idleHorseBow"), "archerHorseGetOff", Loop("walkBow"), Loop("runBow"), Loop("crouchBow"), "shoot");
 			rider.AddComponent<AudioSource>().clip = Clip("riderSteps");
 			Capsule<CapsuleCollider>(rider, 0.3f, 1.8f);
 			PlayerMove move = rider.AddComponent<PlayerMove>();

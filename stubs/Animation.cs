@@ -13,6 +13,7 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length;
+		public WrapMode wrapMode;
 		public AnimationClip(string name, float length) { this.name = name; this.length = length; }
 	}
 
@@ -38,7 +39,7 @@ namespace UnityEngine
 		/// <summary>The host's way to give an object its clips.</summary>
 		public void AddClip(AnimationClip clip, string newName)
 		{
-			states.Add(new AnimationState { name = newName, length = clip.length });
+			states.Add(new AnimationState { name = newName, length = clip.length, wrapMode = clip.wrapMode });
 		}
 
 		internal void CopyStates(Animation from)

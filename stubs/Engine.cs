@@ -43,8 +43,7 @@ namespace UnityEngine
 		/// <summary>A fresh start: empty scene, cleared preferences, time, input and records.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject g in objects) g.destroyed = true;
-			objects.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); contacts.Clear();
+			EndScene();
 			keys.Clear(); previousKeys.Clear(); touches.Clear(); taps.Clear(); click = null;
 			log.Clear(); drawn.Clear(); sounds.Clear(); urls.Clear(); handheld.Clear(); lines.Clear(); spheres.Clear();
 			PlayerPrefs.prefs.Clear();
@@ -58,11 +57,20 @@ namespace UnityEngine
 		/// <summary>Ends the scene and builds scene <paramref name="level"/> with its registered builder.</summary>
 		public static void LoadLevel(int level)
 		{
-			foreach (GameObject g in objects) g.destroyed = true;
-			objects.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); contacts.Clear();
+			EndScene();
 			pendingLevel = -1;
 			Application.loadedLevel = level;
 			scenes[level]();
+		}
+
+		static void EndScene()
+		{
+			foreach (GameObject g in objects)
+			{
+				g.destroyed = true;
+				foreach (Component c in g.components) c.destroyed = true;
+			}
+			objects.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); contacts.Clear();
 		}
 
 		/// <summary>Keeps an object out of the scene, as a prefab: not updated, not found.</summary>
@@ -177,7 +185,7 @@ namespace UnityEngine
 			catch (TargetInvocationException e)
 			{
 				Debug.LogError(e.InnerException.GetType().Name + " in " + b.GetType().Name + "." + name + ": " + e.InnerException.Message);
-				if (ThrowErrors) throw e.InnerException;
+				if (ThrowErrors) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
 			}
 			return true;
 		}

@@ -200,4 +200,317 @@ public class LevelTests
 		Target(new GameObject("board"), "practice");
 		Assert.Equal(1, GameController.arrowHitted);
 	}
+
+	[Fact]
+	public void ArchersInRangeWalkUpStopAndShootThePlayer()
+	{
+		Host.Level();
+		Engine.Run(0.1f);
+		ArcherEnemyAI archer = Host.Find("EnemyArcher1").GetComponent<ArcherEnemyAI>();
+		archer.transform.position = new Vector3(0, 0, 29);
+		Engine.Run(1);
+		Assert.InRange(archer.transform.position.z, 23.5f, 24.5f);
+		Assert.True(Host.Playing(archer, "ARCH_Walk"));
+		Engine.Run(1.5f);
+		Assert.InRange(archer.transform.position.z, 19.9f, 20.1f);
+		Assert.True(Host.Playing(archer, "ARCH_Attack"));
+		Wait.Until(() => GameController.MAX_HEALTH < 200, 6);
+		Assert.Equal(150, GameController.MAX_HEALTH);
+		Assert.Contains(Engine.sounds, s => s.clip.name == "arrowHitPlayer");
+		Assert.NotNull(Host.Find("playerBlood(Clone)"));
+	}
+
+	[Fact]
+	public void ArchersShootAtMostEveryOneAndAHalfSecondsAndOnlyWithinRange()
+	{
+		Host.Level();
+		Engine.Run(0.1f);
+		ArcherEnemyAI archer = Host.Find("EnemyArcher1").GetComponent<ArcherEnemyAI>();
+		archer.GetComponent<Animation>()["ARCH_Attack"].length = 0.5f;
+		Engine.Run(3.9f);
+		Assert.InRange(Engine.Scene().Count(g => g.name == "ArrowEnemy(Clone)"), 2, 3);
+
+		archer.transform.position = new Vector3(0, 0, 40);
+		Engine.Run(1);
+		Assert.Equal(40, archer.transform.position.z);
+		Assert.Equal(RigidbodyConstraints.FreezeAll, archer.GetComponent<Rigidbody>().constraints);
+	}
+
+	[Fact]
+	public void ClearedWavesGiveWayUntilTheSeventhCompletesTheMission()
+	{
+		Host.Level();
+		Engine.Run(2);
+		Assert.Contains("WAVE : 1/7", Engine.Texts());
+		Host.Loose();
+		Wait.Until(() => EnemyWaypointsActivation.EnemyCollectionActive == 1, 20);
+		Assert.NotNull(Host.Find("EnemyArcher2"));
+		Assert.NotNull(Host.Find("fade"));
+		Engine.Run(1);
+		Assert.True(Host.Find("EnemyWaypoints").GetComponent<FadeInOut>().alpha > 0.9f);
+		Engine.Run(1.5f);
+		Assert.NotNull(Host.Find("wavePanel"));
+		Assert.Equal("1", Host.Find("waveText").GetComponent<UnityEngine.UI.Text>().text);
+		Engine.Run(4.1f);
+		Assert.Null(Host.Find("wavePanel"));
+		Assert.Null(Host.Find("fade"));
+		Assert.Equal(0, Host.Find("EnemyWaypoints").GetComponent<FadeInOut>().alpha);
+		Assert.Contains("WAVE : 2/7", Engine.Texts());
+		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Error"));
+
+		for (int wave = 2; wave <= 7; wave++)
+		{
+			Object.Destroy(Host.Find("EnemyArcher" + wave));
+			Wait.Until(() => EnemyWaypointsActivation.EnemyCollectionActive == wave || GameController.missionComplete, 10);
+		}
+		Engine.Frame();
+		Assert.NotNull(Host.Find("levelComPanel"));
+		Assert.Equal(0, Time.timeScale);
+		Engine.Click(800, 470);
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void HudShowsCrosshairCoinsWaveHealthAndPauseScaledToTheScreen()
+	{
+		Host.Level();
+		GameController control = Controller();
+		Engine.Frame();
+		Assert.Equal(new Rect(627.5f, 180.75f, 25, 25), Engine.DrawnTexture(control.targetPointer).rect);
+		Assert.Equal(224, Engine.DrawnTexture(control.clockFG).rect.width);
+		Assert.Equal(new[] { "0", "WAVE : 1/7" }, Engine.Texts());
+		Assert.Equal(new Rect(1200, 30, 51, 60), Engine.DrawnTexture(control.texPause).rect);
+
+		GameController.MAX_HEALTH = 100;
+		Host.Find("horse").SetActive(false);
+		Engine.Run(0.1f);
+		Assert.Equal(112, Engine.DrawnTexture(control.clockFG).rect.width);
+		Assert.Equal(new Rect(627.5f, 386.5f, 25, 25), Engine.DrawnTexture(control.targetPointer).rect);
+
+		Screen.width = 1920;
+		Screen.height = 1200;
+		Engine.Frame();
+		Assert.Equal(new Rect(941.25f, 579.75f, 37.5f, 37.5f), Engine.DrawnTexture(control.targetPointer).rect);
+	}
+
+	[Fact]
+	public void FieldOfViewEasesToTheShotSniperOrDeath()
+	{
+		Host.Level();
+		Engine.ThrowErrors = false;
+		Engine.Run(2);
+		Assert.Equal(65, Camera.main.fieldOfView, 0);
+		Engine.Press("t");
+		Engine.Run(2);
+		Assert.Equal(35, Camera.main.fieldOfView, 0);
+		GameController.isSnipper = true;
+		Engine.Run(2);
+		Assert.Equal(20, Camera.main.fieldOfView, 0);
+		GameController.MAX_HEALTH = 0;
+		Engine.Run(1.4f);
+		Assert.Equal(100, Camera.main.fieldOfView, 0);
+	}
+
+	[Fact]
+	public void BlinkingFlipsEveryHalfSecondWhileTwoShotsOrFewerRemain()
+	{
+		Host.Level();
+		FireButton.Playerhealth = 2;
+		GameController.blink = false;
+		Host.Find("GameController").SendMessage("blinking");
+		Assert.True(GameController.blink);
+		Engine.Run(0.5f);
+		Assert.False(GameController.blink);
+		Engine.Run(0.5f);
+		Assert.True(GameController.blink);
+		FireButton.Playerhealth = 3;
+		Engine.Run(1);
+		Assert.True(GameController.blink);
+	}
+
+	[Fact]
+	public void PauseStopsTimeAndItsButtonsResumeRestartOrLeave()
+	{
+		Host.Level();
+		Engine.Run(1);
+		Engine.Click(1220, 50);
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(0, AudioListener.volume);
+		Assert.NotNull(Host.Find("pausePanel"));
+		Assert.True(Ads.nativeShown);
+
+		Assert.True(PanelButton.Press("resume"));
+		Engine.Frame();
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(1, AudioListener.volume);
+		Assert.Null(Host.Find("pausePanel"));
+		Assert.False(Ads.nativeShown);
+
+		Engine.Press("escape");
+		Assert.Equal(0, Time.timeScale);
+		Engine.Press("escape");
+		Assert.Equal(1, Time.timeScale);
+
+		GameController before = Controller();
+		Engine.Press("escape");
+		Assert.True(PanelButton.Press("restart"));
+		Engine.Frame();
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.False(before);
+		Assert.Equal(1, Time.timeScale);
+
+		Engine.Frame();
+		Engine.Press("escape");
+		Assert.True(PanelButton.Press("menu"));
+		Engine.Frame();
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void SalaLeavesForTheMenuClearingMovAndOkStopsTime()
+	{
+		Host.Level();
+		Host.Find("GameController").SendMessage("okbuttonfunc");
+		Assert.Equal(0, Time.timeScale);
+		PlayerPrefs.SetString("mov", "yes");
+		Host.Find("GameController").SendMessage("sala");
+		Engine.Frame();
+		Assert.Equal("no", PlayerPrefs.GetString("mov"));
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void AtNoHealthTheRiderDiesAndTheFailPanelOffersRetryOrMenu()
+	{
+		Host.Level();
+		// Once the quiver is hidden, finding it again throws each frame; the engine logs that and goes on.
+		Engine.ThrowErrors = false;
+		Engine.Run(1);
+		GameController.MAX_HEALTH = 0;
+		Engine.Run(0.5f);
+		Assert.True(Host.Playing(Host.Find("ArcherPlayer").transform, "die1"));
+		Assert.NotNull(Host.Find("playerRagdoll"));
+		Assert.False(Host.Find("bow").GetComponent<Renderer>().enabled);
+		Engine.Run(0.9f);
+		Assert.Null(Host.Find("failPanel"));
+		Engine.Run(0.2f);
+		Assert.NotNull(Host.Find("failPanel"));
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(Ads.nativeShown);
+
+		Assert.True(PanelButton.Press("retry"));
+		Engine.Frame();
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
+		Engine.Frame();
+		Assert.Equal(200, GameController.MAX_HEALTH);
+
+		GameController.MAX_HEALTH = -1;
+		Engine.Run(2);
+		Assert.True(PanelButton.Press("quit"));
+		Engine.Frame();
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void TheRiderMountsRearsWalksRunsAndStopsBeforeHandingControl()
+	{
+		Host.Level();
+		Engine.Run(0.1f);
+		GameObject horse = Host.Find("Horse"), rider = Host.Find("archerPlayer1"), wave = Host.Find("Wave1");
+		wave.SetActive(false);
+		Host.RunTo(0.5);
+		Assert.True(Host.Playing(rider.transform, "archerHorseGetOn"));
+		Host.RunTo(1.5);
+		Assert.True(Host.Playing(rider.transform, "archerHorseTwoLegs"));
+		Assert.True(Host.Playing(horse.transform, "horseTwoLegs"));
+		Assert.Contains(Engine.sounds, s => s.clip.name == "horseTwoLegs");
+		Host.RunTo(2.1);
+		float z = horse.transform.position.z;
+		Host.RunTo(3.1);
+		Assert.Equal(3, horse.transform.position.z - z, 1);
+		Assert.True(Host.Playing(horse.transform, "horseWalk"));
+		Assert.Contains(Engine.sounds, s => s.clip.name == "hoofWalk");
+		Host.RunTo(5.1);
+		z = horse.transform.position.z;
+		Host.RunTo(6.1);
+		Assert.Equal(5, horse.transform.position.z - z, 1);
+		Assert.True(Host.Playing(horse.transform, "horseRun"));
+		Host.RunTo(13.1);
+		Assert.True(Host.Playing(rider.transform, "walkHorseBow"));
+		Host.RunTo(14.9);
+		Assert.False(wave.activeSelf);
+		Host.RunTo(15.1);
+		Assert.True(Host.Playing(rider.transform, "idleHorseBow"));
+		Assert.True(Host.Playing(horse.transform, "horseIdleShake"));
+		Assert.True(wave.activeSelf);
+		Assert.Equal(0, horse.transform.position.y);
+		Terrain.activeTerrain.height = 20;
+		Engine.Frame();
+		Assert.Equal(3.5f, horse.transform.position.y);
+	}
+
+	[Fact]
+	public void WithTenKillsTheHorseKeepsRunning()
+	{
+		Host.Level();
+		HorsePlayerControl.noOfDeath = 10;
+		Host.RunTo(13.1);
+		Assert.True(Host.Playing(Host.Find("archerPlayer1").transform, "runHorseBow"));
+	}
+
+	[Fact]
+	public void TheLevelSkipsTheIntroAndAnIntroCameraShowsForSevenSeconds()
+	{
+		Host.Level();
+		Engine.Run(0.1f);
+		Assert.True(HorsePlayerControl.isSkip);
+		Assert.Null(Host.Find("fakeCam"));
+		Assert.Null(Host.Find("introCam"));
+		Assert.Null(Host.Find("fakeArcherHorse"));
+		Assert.NotNull(Host.Find("RealArcherHorse"));
+		Assert.Equal("Main Camera", Camera.main.name);
+
+		HorsePlayerControl.isSkip = false;
+		ArcherEnemyAI archer = Scenes.Archer("introArcher", null, new Vector3(5, 0, 40), Host.Find("Player").transform, null);
+		archer.mycamera = new GameObject("introCam2");
+		archer.mycamera.tag = "MainCamera";
+		archer.mycamera.AddComponent<Camera>();
+		archer.fireButton = Host.Find("fireButton");
+		archer.mainCamera = Host.Find("Main Camera");
+		archer.fakeArcherHorse = new GameObject("fake");
+		Engine.Run(0.1f);
+		Assert.Equal("introCam2", Camera.main.name);
+		Assert.Null(Host.Find("fireButton"));
+		Engine.Run(6.8f);
+		Assert.Equal("introCam2", Camera.main.name);
+		Engine.Run(0.2f);
+		Assert.Equal("Main Camera", Camera.main.name);
+		Assert.NotNull(Host.Find("fireButton"));
+	}
+
+	[Fact]
+	public void AtTwentyKillsTheRiderGetsOffReachesTheTriggerAndTheLastWaveMovesTheHorse()
+	{
+		Host.Level();
+		Engine.Run(0.1f);
+		Host.Find("Wave1").SetActive(false);
+		Host.RunTo(16);
+		GameObject rider = Host.Find("archerPlayer1");
+		HorsePlayerControl.noOfDeath = 20;
+		Engine.Frame();
+		Assert.True(Host.Playing(rider.transform, "archerHorseGetOff"));
+		Assert.Null(rider.transform.parent);
+		Engine.Run(1.1f);
+		Assert.True(Host.Playing(rider.transform, "walkBow"));
+		Engine.Run(2);
+		Assert.True(Host.Playing(rider.transform, "runBow"));
+		Wait.Until(() => Host.Playing(rider.transform, "crouchBow"), 3);
+		Engine.Run(1.9f);
+		Assert.False(PlayerMove.isLastWave);
+		Engine.Run(0.2f);
+		Assert.True(PlayerMove.isLastWave);
+		Assert.False(rider.activeSelf);
+		Assert.Equal(Host.Find("LastPointCube").transform.position, Host.Find("RealArcherHorse").transform.position);
+	}
 }
