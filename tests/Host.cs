@@ -44,14 +44,15 @@ static class Host
 
 	/// <summary>An object with the given clips, an audio source and a capsule, carrying behaviour T with every
 	/// unset object, transform, clip and texture field filled by a new one named after the field.</summary>
-	public static T Rig<T>(string name, params string[] clips) where T : MonoBehaviour
+	public static T Rig<T>(string name, params string[] clips) where T : MonoBehaviour { return (T)Rig(typeof(T), name, clips); }
+	public static MonoBehaviour Rig(Type type, string name, params string[] clips)
 	{
 		GameObject g = new GameObject(name);
 		Scenes.Anim(g, clips);
 		g.AddComponent<AudioSource>();
 		g.AddComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
-		T t = g.AddComponent<T>();
-		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly).Where(f => f.GetValue(t) == null))
+		MonoBehaviour t = (MonoBehaviour)g.AddComponent(type);
+		foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly).Where(f => f.GetValue(t) == null))
 		{
 			if (f.FieldType == typeof(GameObject)) f.SetValue(t, new GameObject(f.Name));
 			else if (f.FieldType == typeof(Transform)) f.SetValue(t, new GameObject(f.Name).transform);
@@ -64,7 +65,14 @@ static class Host
 	public static bool Playing(Component c, string clip) { return c.GetComponent<Animation>().IsPlaying(clip); }
 
 	/// <summary>Runs to the given time since the scene started.</summary>
-	public static void RunTo(double time) { while (Engine.time < time - 1e-6) Engine.Frame(); }
+	public static void RunTo(double time)
+	{
+		while (Engine.time < time - 1e-6)
+		{
+			Assert.True(Time.timeScale > 0, "time stopped");
+			Engine.Frame();
+		}
+	}
 }
 
 static class Wait

@@ -22,6 +22,7 @@ public class LevelTests
 		Assert.True(Shoot().normalizedTime > 0.7f);
 		Assert.Equal("false", PlayerPrefs.GetString("General"));
 		Assert.Equal(12, FireButton.Playerhealth);
+		Assert.Equal(Host.Find("Bip01 R Hand").transform.position, Host.Find("bowStringHand").transform.position);
 		RaycastHit aim;
 		Assert.True(Physics.Raycast(Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.766f, 0)), out aim));
 
