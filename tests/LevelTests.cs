@@ -514,4 +514,91 @@ public class LevelTests
 		Assert.False(rider.activeSelf);
 		Assert.Equal(Host.Find("LastPointCube").transform.position, Host.Find("RealArcherHorse").transform.position);
 	}
+
+	[Fact]
+	public void LastArrowPutsTheProjectileAndEveryArrowBackInTheQuiverAfterASecond()
+	{
+		Host.Level();
+		Engine.Frame();
+		GameObject quiver = Host.Find("quiver"), first = Host.Find("arrow1"), second = Host.Find("arrow2");
+		Vector3 firstPose = first.transform.localPosition, secondPose = second.transform.localPosition;
+		Transform hand = Host.Find("Bip01 R Hand").transform;
+		first.transform.parent = hand;
+		first.transform.localPosition = Vector3.zero;
+		second.transform.parent = hand;
+		second.transform.localPosition = Vector3.zero;
+		Host.Find("_FireButton").SendMessage("lastArrow");
+		Engine.Run(0.9f);
+		Assert.Same(hand, first.transform.parent);
+		Engine.Run(0.2f);
+		Assert.Same(quiver.transform, first.transform.parent);
+		Assert.Equal(firstPose, first.transform.localPosition);
+		Assert.Same(quiver.transform, second.transform.parent);
+		Assert.Equal(secondPose, second.transform.localPosition);
+	}
+
+	[Fact]
+	public void GetHitSettingTurnsThePatrollingAnimalOnThePlayer()
+	{
+		Host.Level();
+		Engine.Run(0.1f);
+		Host.Find("Wave1").SetActive(false);
+		wolfAI wolf = Host.Rig<wolfAI>("wolf", "bite");
+		wolf.player = null;
+		wolf.attackAnim = Scenes.AnimClip("bite", 1);
+		wolf.enabled = false;
+		wolf.transform.position = new Vector3(0, 0, 10);
+		PatrolBehaviornew patrol = wolf.gameObject.AddComponent<PatrolBehaviornew>();
+		wolf.gameObject.AddComponent<PatrolToplayer>().enabled = false;
+		Camera.main.fieldOfView = 36;
+		Engine.Frame();
+		Assert.Same(wolf.gameObject, FireButton.hit1.collider.gameObject);
+		FireButton.isHitOne = true;
+		Host.Find("_FireButton").SendMessage("getHitSetting");
+		Assert.False(patrol.enabled);
+		Assert.True(wolf.enabled);
+		Assert.True(wolf.GetComponent<PatrolToplayer>().enabled);
+		Assert.False(FireButton.isHitOne);
+		Engine.Run(1);
+		Assert.Equal(7, wolf.transform.position.z, 1);
+		Assert.False(Host.Playing(wolf, "bite"));
+		Engine.Run(2);
+		Assert.Equal(1.5f, wolf.transform.position.z, 1);
+		Assert.Equal(-Vector3.forward, wolf.transform.forward);
+		Assert.True(Host.Playing(wolf, "bite"));
+	}
+
+	[Fact]
+	public void PatrolWalksTheWaypointsInOrderFacingAhead()
+	{
+		Host.Bare();
+		PatrolBehaviornew patrol = new GameObject("walker").AddComponent<PatrolBehaviornew>();
+		patrol.waypoints = new GameObject("waypoints").transform;
+		foreach (Vector3 p in new[] { new Vector3(0, 0, 2), new Vector3(2, 0, 2) })
+		{
+			Transform point = new GameObject("point").transform;
+			point.parent = patrol.waypoints;
+			point.position = p;
+		}
+		Engine.Run(0.5f);
+		Assert.Equal(new Vector3(0, 0, 1), patrol.transform.position);
+		Assert.Equal(Vector3.forward, patrol.transform.forward);
+		Engine.Run(1);
+		Assert.True(Vector3.Distance(Vector3.right, patrol.transform.forward) < 0.1f);
+		Engine.Run(1);
+		Assert.True(Vector3.Distance(-Vector3.right, patrol.transform.forward) < 0.1f);
+	}
+
+	[Fact]
+	public void ZoominLeavesSniperViewForTwoAndAHalfSeconds()
+	{
+		Host.Level();
+		GameController.isSnipper = true;
+		Host.Find("_FireButton").SendMessage("zoomin");
+		Assert.False(GameController.isSnipper);
+		Engine.Run(2.4f);
+		Assert.False(GameController.isSnipper);
+		Engine.Run(0.2f);
+		Assert.True(GameController.isSnipper);
+	}
 }
