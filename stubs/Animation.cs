@@ -65,10 +65,9 @@ namespace UnityEngine
 			return s;
 		}
 
-		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
-		public bool Play(string name, PlayMode mode)
+		public bool Play(string name)
 		{
-			AnimationState s = Start(name, mode);
+			AnimationState s = Start(name, PlayMode.StopSameLayer);
 			if (s == null) return false;
 			s.enabled = true;
 			s.weight = 1;
@@ -87,7 +86,6 @@ namespace UnityEngine
 			if (s.weight < 1) s.fadeRate = 1 / fadeLength;
 		}
 
-		public void Stop() { foreach (AnimationState s in states) Stop(s); }
 		public void Stop(string name) { AnimationState s = this[name]; if (s != null) Stop(s); }
 		static void Stop(AnimationState s) { s.enabled = false; s.time = 0; s.weight = 0; s.fadeRate = 0; }
 

@@ -7,9 +7,9 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, B, L, P, Escape }
-	public enum RuntimePlatform { WindowsEditor, WindowsPlayer, Android, IPhonePlayer }
-	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge, Small, InversedSmall }
+	public enum KeyCode { B, L, P, Escape }
+	public enum RuntimePlatform { WindowsEditor, Android }
+	public enum AndroidActivityIndicatorStyle { Large }
 
 	public static class Time
 	{
@@ -34,7 +34,6 @@ namespace UnityEngine
 		public static bool GetKey(string name) { return Engine.keys.Contains(name); }
 		public static bool GetKeyDown(string name) { return Engine.keys.Contains(name) && !Engine.previousKeys.Contains(name); }
 		public static bool GetKeyUp(string name) { return !Engine.keys.Contains(name) && Engine.previousKeys.Contains(name); }
-		public static bool GetKey(KeyCode key) { return GetKey(key.ToString().ToLowerInvariant()); }
 		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(key.ToString().ToLowerInvariant()); }
 		public static bool GetKeyUp(KeyCode key) { return GetKeyUp(key.ToString().ToLowerInvariant()); }
 		public static int touchCount { get { return Engine.touches.Count; } }
@@ -110,7 +109,6 @@ namespace UnityEngine
 		}
 
 		public static void DrawTexture(Rect position, Texture image) { Draw(position, image, null); }
-		public static void Label(Rect position, string text) { Draw(position, null, text); }
 		public static void Label(Rect position, string text, GUIStyle style) { Draw(position, null, text); }
 		public static bool Button(Rect position, Texture image, GUIStyle style) { return Clicked(Draw(position, image, null)); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Clicked(Draw(position, null, text)); }
@@ -121,7 +119,6 @@ namespace UnityEngine
 		internal static Dictionary<string, object> prefs = new Dictionary<string, object>();
 		public static string GetString(string key) { object v; return prefs.TryGetValue(key, out v) && v is string ? (string)v : ""; }
 		public static void SetString(string key, string value) { prefs[key] = value; }
-		public static int GetInt(string key) { object v; return prefs.TryGetValue(key, out v) && v is int ? (int)v : 0; }
 		public static void SetInt(string key, int value) { prefs[key] = value; }
 		public static void Save() { }
 	}
