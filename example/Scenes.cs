@@ -291,7 +291,8 @@ namespace Example
 			GameObject midPoint = Obj("midPointCube", null, -20, 0, 10);
 			Ride();
 
-			// Seven waves of archers; the first archer has the intro camera.
+			// Seven waves of twenty archers in all, more in the later ones, lined up to walk to the same spot
+			// under the crosshair; the first archer has the intro camera.
 			GameObject wavesObject = Obj("EnemyWaypoints", null);
 			wavesObject.AddComponent<AudioSource>();
 			wavesObject.AddComponent<FadeInOut>().overlay = Tex(1280, 800);
@@ -300,11 +301,16 @@ namespace Example
 			GameObject enemyArrow = EnemyArrow();
 			waves.EnemyCollection = new GameObject[7];
 			ArcherEnemyAI first = null;
+			int[] archersInWave = { 1, 2, 3, 3, 3, 4, 4 };
 			for (int i = 0; i < 7; i++)
 			{
 				waves.EnemyCollection[i] = Inactive(Obj("Wave" + (i + 1), null));
-				ArcherEnemyAI archer = Archer("EnemyArcher" + (i + 1), waves.EnemyCollection[i].transform, archerSpot, player, enemyArrow);
-				if (i == 0) first = archer;
+				for (int k = 0; k < archersInWave[i]; k++)
+				{
+					string name = "EnemyArcher" + (i + 1) + (k == 0 ? "" : "_" + k);
+					ArcherEnemyAI archer = Archer(name, waves.EnemyCollection[i].transform, archerSpot + new Vector3(0, 0, 2.5f * k), player, enemyArrow);
+					if (first == null) first = archer;
+				}
 			}
 			first.mycamera = Inactive(Obj("introCam", null, 0, 3, 10));
 			first.mycamera.tag = "MainCamera";
@@ -394,7 +400,7 @@ namespace Example
 			ai.playerForDist = player;
 			ai.arrows = new Transform[0];
 			ai.moveAnim = AnimClip("ARCH_Walk", 1);
-			ai.attackAnim1 = AnimClip("ARCH_Attack", 2);
+			ai.attackAnim1 = AnimClip("ARCH_Attack", 5);
 			ai.attackAnim2 = AnimClip("ARCH_Attack2", 2);
 			ai.attackAnim3 = AnimClip("ARCH_Attack3", 2);
 			ai.idleAnim = AnimClip("ARCH_Idle", 1);

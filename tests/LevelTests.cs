@@ -141,7 +141,7 @@ public class LevelTests
 		Engine.Run(1);
 		Host.Loose();
 		Engine.Run(0.5f);
-		Assert.True(Host.Playing(Host.Find("EnemyArcher2").transform, "ARCH_Dying"));
+		Assert.Single(Host.Find("Wave2").GetComponentsInChildren(typeof(ArcherEnemyAI)), a => Host.Playing(a, "ARCH_Dying"));
 		Assert.Equal(20, GameController.coinsTotal);
 		Assert.Equal(1, Time.timeScale);
 	}
@@ -209,6 +209,7 @@ public class LevelTests
 		Engine.Run(0.1f);
 		ArcherEnemyAI archer = Host.Find("EnemyArcher1").GetComponent<ArcherEnemyAI>();
 		archer.transform.position = new Vector3(0, 0, 29);
+		archer.GetComponent<Animation>()["ARCH_Attack"].length = 2;
 		Engine.Run(1);
 		Assert.InRange(archer.transform.position.z, 23.5f, 24.5f);
 		Assert.True(Host.Playing(archer, "ARCH_Walk"));
@@ -261,7 +262,8 @@ public class LevelTests
 
 		for (int wave = 2; wave <= 7; wave++)
 		{
-			Object.Destroy(Host.Find("EnemyArcher" + wave));
+			foreach (Component archer in Host.Find("Wave" + wave).GetComponentsInChildren(typeof(ArcherEnemyAI)))
+				Object.Destroy(archer.gameObject);
 			Wait.Until(() => EnemyWaypointsActivation.EnemyCollectionActive == wave || GameController.missionComplete, 10);
 		}
 		Engine.Frame();
