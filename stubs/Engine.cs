@@ -21,6 +21,7 @@ namespace UnityEngine
 		internal static List<Coroutine> coroutines = new List<Coroutine>();
 		static List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
 		internal static double gameTime;
+		internal static int frames;
 		internal static int pendingLevel = -1;
 		internal static Vector2? click;
 		internal static HashSet<string> keys = new HashSet<string>(), previousKeys = new HashSet<string>();
@@ -109,6 +110,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = FrameTime * Time.timeScale;
 			gameTime += Time.deltaTime;
+			frames++;
 			lines.Clear();
 			List<MonoBehaviour> all = Active<MonoBehaviour>();
 			foreach (MonoBehaviour b in all) Awake(b);
@@ -132,7 +134,7 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.ToList())
 			{
 				if (!c.owner || !c.owner.gameObject.activeInHierarchy) c.done = true;
-				else if (c.due <= gameTime) c.Resume();
+				else if (c.due <= gameTime && c.frame < frames) c.Resume();
 			}
 			coroutines.RemoveAll(c => c.done);
 			foreach (Animation a in Active<Animation>()) if (a.enabled) a.Advance(Time.deltaTime);

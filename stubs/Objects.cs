@@ -163,10 +163,13 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal double due;
+		internal int frame;
 		internal bool done;
 
+		/// <summary>Runs to the next yield; it goes on in a later frame, once its wait is over.</summary>
 		internal void Resume()
 		{
+			frame = Engine.frames;
 			if (!routine.MoveNext()) { done = true; return; }
 			WaitForSeconds w = routine.Current as WaitForSeconds;
 			due = Engine.gameTime + (w == null ? 0 : w.seconds);
