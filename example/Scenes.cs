@@ -88,13 +88,13 @@ namespace Example
 			return skin;
 		}
 
-		static T Capsule<T>(GameObject g, float radius, float height) where T : Component
+		static CapsuleCollider Capsule(GameObject g, float radius, float height)
 		{
 			CapsuleCollider c = g.AddComponent<CapsuleCollider>();
 			c.radius = radius;
 			c.height = height;
 			c.center = new Vector3(0, height / 2, 0);
-			return g.GetComponent<T>();
+			return c;
 		}
 
 		static BoxCollider Box(GameObject g, Vector3 size, bool trigger)
@@ -387,7 +387,7 @@ namespace Example
 			GameObject g = Obj(name, parent, position.x, position.y, position.z);
 			g.tag = "EnemyArcher1";
 			g.transform.rotation = Quaternion.LookRotation(player.position - position);
-			Capsule<CapsuleCollider>(g, 0.5f, 2);
+			Capsule(g, 0.5f, 2);
 			g.AddComponent<Rigidbody>().isKinematic = true;
 			g.AddComponent<AudioSource>();
 			GameObject hitBox = Obj("hitbox", g.transform);
@@ -421,12 +421,12 @@ namespace Example
 			GameObject horse = Obj("Horse", null, 60, 0, 0);
 			Anim(horse, "horseGetOn", "horseTwoLegs", Loop("horseWalk"), Loop("horseRun"), Loop("horseIdleShake"));
 			horse.AddComponent<AudioSource>();
-			Capsule<CapsuleCollider>(horse, 0.8f, 2).isTrigger = true;
+			Capsule(horse, 0.8f, 2).isTrigger = true;
 			GameObject spine = Obj("HorseSpine", horse.transform, 0, 1.5f, 0);
 			GameObject rider = Obj("archerPlayer1", spine.transform);
 			Anim(rider, "archerHorseGetOn", "archerHorseTwoLegs", Loop("walkHorseBow"), Loop("runHorseBow"), Loop("idleHorseBow"), "archerHorseGetOff", Loop("walkBow"), Loop("runBow"), Loop("crouchBow"), "shoot");
 			rider.AddComponent<AudioSource>().clip = Clip("riderSteps");
-			Capsule<CapsuleCollider>(rider, 0.3f, 1.8f);
+			Capsule(rider, 0.3f, 1.8f);
 			PlayerMove move = rider.AddComponent<PlayerMove>();
 			move.Horse = horse;
 			HorseSetting setting = horse.AddComponent<HorseSetting>();
