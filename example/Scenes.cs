@@ -107,13 +107,19 @@ namespace Example
 
 		// ---------------------------------------------------------------- scene 1, the menu
 
-		public static void Menu()
+		/// <summary>What every scene has: no panels yet, the "Ads" object and the game's music.</summary>
+		static void Common(string music)
 		{
 			panels = new List<GameObject>();
 			Obj("Ads", null).AddComponent<Ads>();
-			GameObject music = Obj("GameMusic", null);
-			music.AddComponent<AudioSource>().clip = Clip("menuMusic");
-			music.AddComponent<GameMusic>();
+			GameObject player = Obj("GameMusic", null);
+			player.AddComponent<AudioSource>().clip = Clip(music);
+			player.AddComponent<GameMusic>();
+		}
+
+		public static void Menu()
+		{
+			Common("menuMusic");
 
 			GameObject menuObject = Obj("MainMenu", null);
 			menuObject.AddComponent<AudioSource>();
@@ -164,11 +170,7 @@ namespace Example
 
 		public static void Level()
 		{
-			panels = new List<GameObject>();
-			Obj("Ads", null).AddComponent<Ads>();
-			GameObject music = Obj("GameMusic", null);
-			music.AddComponent<AudioSource>().clip = Clip("levelMusic");
-			music.AddComponent<GameMusic>();
+			Common("levelMusic");
 			GameObject ground = Obj("Terrain", null);
 			ground.AddComponent<Terrain>().height = 16.5f;
 			Box(ground, new Vector3(400, 1, 400), false).center = new Vector3(0, -0.5f, 0);
