@@ -84,7 +84,8 @@ namespace UnityEngine
 
 		public static void Press(string key) { keys.Add(key); Frame(); keys.Remove(key); Frame(); }
 		public static void Hold(string key, bool down) { if (down) keys.Add(key); else keys.Remove(key); }
-		public static void Tap(string name) { taps.Add(name); Frame(); }
+		/// <summary>A tap: the finger is down a frame before it lifts on the object.</summary>
+		public static void Tap(string name) { Frame(); taps.Add(name); Frame(); }
 		public static void Click(float x, float y)
 		{
 			Input.mousePosition = new Vector3(x, Screen.height - y, 0);

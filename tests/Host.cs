@@ -20,7 +20,6 @@ static class Host
 		Ads.nativeShown = false;
 		Ads.interstitials = 0;
 		SocialNetworks.shared.Clear();
-		EnemyWaypointsActivation.EnemyCollectionActive = 0;
 	}
 
 	static void Load(int level)

@@ -260,6 +260,16 @@ public class LevelTests
 		Assert.Contains("WAVE : 2/7", Engine.Texts());
 		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Error"));
 
+		// A restart begins again at wave 1, with its archer walking up.
+		Engine.Press("escape");
+		Assert.True(PanelButton.Press("restart"));
+		Engine.Run(0.05f);
+		Assert.Contains("WAVE : 1/7", Engine.Texts());
+		Wait.Until(() => Host.Find("EnemyArcher1") && Host.Playing(Host.Find("EnemyArcher1").transform, "ARCH_Walk"), 0.5f);
+		Engine.Run(2);
+		Host.Loose();
+		Wait.Until(() => EnemyWaypointsActivation.EnemyCollectionActive == 1, 20);
+
 		for (int wave = 2; wave <= 7; wave++)
 		{
 			foreach (Component archer in Host.Find("Wave" + wave).GetComponentsInChildren(typeof(ArcherEnemyAI)))

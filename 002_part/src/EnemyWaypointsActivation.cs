@@ -33,6 +33,8 @@ public class EnemyWaypointsActivation : MonoBehaviour
 	public GameObject horseSadle;
 	public virtual void Awake ()
 	{
+		// The wave counters are static, so each load of the level starts them again at wave 1.
+		EnemyCollectionActive = 0;
 		complete = false;
 	}
 
@@ -88,8 +90,8 @@ public class EnemyWaypointsActivation : MonoBehaviour
 		if (EnemyCollectionActive < 7 && !GameController.missionComplete && ((Component [])EnemyCollection [EnemyCollectionActive].GetComponentsInChildren (typeof(CapsuleCollider))).Length == 0 && EnemyCollection [EnemyCollectionActive].activeSelf) {
 			UnityEngine.Object.Destroy (EnemyCollection [EnemyCollectionActive]);
 			if (!complete) {
-				// EnemyCollectionActive is static, shared by all instances, and only ever
-				// incremented in this class.
+				// EnemyCollectionActive is static, shared by all instances, only ever incremented
+				// in this class, and zeroed by Awake on each load of the level.
 				EnemyCollectionActive++;
 				complete = true;
 				if (EnemyCollectionActive < 7) {

@@ -346,8 +346,8 @@ public class GameController : MonoBehaviour
     }
 
     /// <summary>
-    /// The wave counter is static, so it is zeroed before leaving the scene or the next run would
-    /// start mid-count.
+    /// The wave counter is static; it is zeroed here before leaving the scene, and again by
+    /// EnemyWaypointsActivation.Awake when the level loads.
     /// </summary>
     public void restartAtComp()
     {
