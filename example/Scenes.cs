@@ -293,8 +293,9 @@ namespace Example
 			GameObject midPoint = Obj("midPointCube", null, -20, 0, 10);
 			Ride();
 
-			// Seven waves of twenty archers in all, more in the later ones, lined up to walk to the same spot
-			// under the crosshair; the first archer has the intro camera.
+			// Seven waves, lined up to walk to the same spot under the crosshair: twenty archers in the first six,
+			// so the twentieth kill's dismount comes before the last wave, which has one; the first archer has
+			// the intro camera.
 			GameObject wavesObject = Obj("EnemyWaypoints", null);
 			wavesObject.AddComponent<AudioSource>();
 			wavesObject.AddComponent<FadeInOut>().overlay = Tex(1280, 800);
@@ -303,7 +304,7 @@ namespace Example
 			GameObject enemyArrow = EnemyArrow();
 			waves.EnemyCollection = new GameObject[7];
 			ArcherEnemyAI first = null;
-			int[] archersInWave = { 1, 2, 3, 3, 3, 4, 4 };
+			int[] archersInWave = { 1, 3, 4, 4, 4, 4, 1 };
 			for (int i = 0; i < 7; i++)
 			{
 				waves.EnemyCollection[i] = Inactive(Obj("Wave" + (i + 1), null));
@@ -402,7 +403,9 @@ namespace Example
 			ai.playerForDist = player;
 			ai.arrows = new Transform[0];
 			ai.moveAnim = AnimClip("ARCH_Walk", 1);
-			ai.attackAnim1 = AnimClip("ARCH_Attack", 5);
+			// A slow draw: its first, turned arrow misses, and a player who shoots steadily clears a wave of four
+			// before the second lands.
+			ai.attackAnim1 = AnimClip("ARCH_Attack", 8);
 			ai.attackAnim2 = AnimClip("ARCH_Attack2", 2);
 			ai.attackAnim3 = AnimClip("ARCH_Attack3", 2);
 			ai.idleAnim = AnimClip("ARCH_Idle", 1);
@@ -431,6 +434,7 @@ namespace Example
 			Capsule(rider, 0.3f, 1.8f);
 			PlayerMove move = rider.AddComponent<PlayerMove>();
 			move.Horse = horse;
+			move.soundWalk = rider.GetComponent<AudioSource>().clip;
 			HorseSetting setting = horse.AddComponent<HorseSetting>();
 			setting.playermove = move;
 			setting.fakeHorseSpine = spine.transform;

@@ -146,19 +146,6 @@ public class LevelTests
 		Assert.Equal(1, Time.timeScale);
 	}
 
-	[Fact]
-	public void TheTwentiethKillAlwaysGetsTheKillCamera()
-	{
-		Host.Level();
-		HorsePlayerControl.noOfDeath = 19;
-		HorsePlayerControl.isActive = true;
-		Engine.Run(2);
-		Host.Loose();
-		Engine.Run(0.5f);
-		Assert.Equal(20, HorsePlayerControl.noOfDeath);
-		Assert.Equal(0.15f, Time.timeScale);
-	}
-
 	static GameObject Target(GameObject g, string tag)
 	{
 		g.tag = tag;
@@ -503,28 +490,42 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void AtTwentyKillsTheRiderGetsOffReachesTheTriggerAndTheLastWaveMovesTheHorse()
+	public void TwentyKillsGetTheRiderOffToTheTriggerThenTheLastWaveMovesTheHorse()
 	{
 		Host.Level();
-		Engine.Run(0.1f);
-		Host.Find("Wave1").SetActive(false);
-		Host.RunTo(16);
 		GameObject rider = Host.Find("archerPlayer1");
-		HorsePlayerControl.noOfDeath = 20;
+		// Each kill as a player makes it: a moment after the last, out of slow motion, at an archer that has walked up.
+		for (int kill = 1; kill <= 20; kill++)
+		{
+			Engine.Run(1);
+			Wait.Until(() => Time.timeScale == 1 && Engine.Scene().Any(g => g.activeInHierarchy && g.GetComponent<ArcherEnemyAI>() != null && Host.Playing(g.transform, "ARCH_Attack")), 30);
+			Host.Loose();
+			Wait.Until(() => HorsePlayerControl.noOfDeath == kill, 5);
+		}
 		Engine.Frame();
+		// The twentieth kill gets the kill camera, though alternate kills skip it.
+		Assert.Equal(0.15f, Time.timeScale);
+		Assert.Equal(5, EnemyWaypointsActivation.EnemyCollectionActive);
 		Assert.True(Host.Playing(rider.transform, "archerHorseGetOff"));
 		Assert.Null(rider.transform.parent);
-		Engine.Run(1.1f);
-		Assert.True(Host.Playing(rider.transform, "walkBow"));
-		Engine.Run(2);
-		Assert.True(Host.Playing(rider.transform, "runBow"));
-		Wait.Until(() => Host.Playing(rider.transform, "crouchBow"), 3);
-		Engine.Run(1.9f);
-		Assert.False(PlayerMove.isLastWave);
-		Engine.Run(0.2f);
-		Assert.True(PlayerMove.isLastWave);
+		Wait.Until(() => Host.Playing(rider.transform, "walkBow"), 10);
+		Wait.Until(() => Host.Playing(rider.transform, "runBow"), 15);
+		Wait.Until(() => Host.Playing(rider.transform, "crouchBow"), 10);
+		double crouched = Engine.time;
+		Assert.Contains(Engine.sounds, s => s.clip.name == "riderSteps");
+		Wait.Until(() => PlayerMove.isLastWave, 5);
+		Assert.Equal(2, Engine.time - crouched, 1);
+		Engine.Frame();
 		Assert.False(rider.activeSelf);
 		Assert.Equal(Host.Find("LastPointCube").transform.position, Host.Find("RealArcherHorse").transform.position);
+		Assert.Equal(6, EnemyWaypointsActivation.EnemyCollectionActive);
+		Assert.False(GameController.missionComplete);
+		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Error"));
+
+		// The last wave's archer walks up to the horse there, and its kill completes the mission.
+		Wait.Until(() => Time.timeScale == 1 && Host.Playing(Host.Find("EnemyArcher7").transform, "ARCH_Attack"), 30);
+		Host.Loose();
+		Wait.Until(() => GameController.missionComplete, 20);
 	}
 
 	[Fact]
