@@ -495,13 +495,14 @@ public class LevelTests
 		Host.Level();
 		GameObject rider = Host.Find("archerPlayer1");
 		// Each kill as a player makes it: a moment after the last, out of slow motion, at an archer that has walked up.
-		for (int kill = 1; kill <= 20; kill++)
+		void Kill(int kill)
 		{
 			Engine.Run(1);
 			Wait.Until(() => Time.timeScale == 1 && Engine.Scene().Any(g => g.activeInHierarchy && g.GetComponent<ArcherEnemyAI>() != null && Host.Playing(g.transform, "ARCH_Attack")), 30);
 			Host.Loose();
 			Wait.Until(() => HorsePlayerControl.noOfDeath == kill, 5);
 		}
+		for (int kill = 1; kill <= 20; kill++) Kill(kill);
 		Engine.Frame();
 		// The twentieth kill gets the kill camera, though alternate kills skip it.
 		Assert.Equal(0.15f, Time.timeScale);
@@ -523,8 +524,7 @@ public class LevelTests
 		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Error"));
 
 		// The last wave's archer walks up to the horse there, and its kill completes the mission.
-		Wait.Until(() => Time.timeScale == 1 && Host.Playing(Host.Find("EnemyArcher7").transform, "ARCH_Attack"), 30);
-		Host.Loose();
+		Kill(21);
 		Wait.Until(() => GameController.missionComplete, 20);
 	}
 
