@@ -434,7 +434,7 @@ namespace Example
 			Capsule(rider, 0.3f, 1.8f);
 			PlayerMove move = rider.AddComponent<PlayerMove>();
 			move.Horse = horse;
-			move.soundWalk = rider.GetComponent<AudioSource>().clip;
+			move.soundrun = Clip("riderRun");
 			HorseSetting setting = horse.AddComponent<HorseSetting>();
 			setting.playermove = move;
 			setting.fakeHorseSpine = spine.transform;

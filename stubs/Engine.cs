@@ -204,6 +204,15 @@ namespace UnityEngine
 			else if (due < destroys[i].Value) destroys[i] = new KeyValuePair<Object, double>(o, due);
 		}
 
+		internal static bool constructing;
+
+		internal static Component Construct(Type type)
+		{
+			constructing = true;
+			try { return (Component)Activator.CreateInstance(type); }
+			finally { constructing = false; }
+		}
+
 		static void DestroyNow(Object o)
 		{
 			if (!o) return;
@@ -211,6 +220,7 @@ namespace UnityEngine
 			if (g != null)
 			{
 				foreach (Transform c in g.transform.children.ToList()) DestroyNow(c.gameObject);
+				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().Where(b => b.awoken).ToList()) Call(b, "OnDestroy", null, false);
 				if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform);
 				foreach (Component c in g.components) c.destroyed = true;
 				objects.Remove(g);
@@ -232,7 +242,7 @@ namespace UnityEngine
 			map[original] = copy;
 			foreach (Component c in original.components.Where(c => !c.destroyed))
 			{
-				Component cc = (Component)Activator.CreateInstance(c.GetType());
+				Component cc = Construct(c.GetType());
 				copy.Attach(cc);
 				map[c] = cc;
 			}

@@ -87,7 +87,7 @@ namespace UnityEngine
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (GetComponent(r.type) == null) AddComponent(r.type);
-			Component c = (Component)Activator.CreateInstance(type);
+			Component c = Engine.Construct(type);
 			Attach(c);
 			return c;
 		}
@@ -147,6 +147,7 @@ namespace UnityEngine
 		public void Invoke(string method, float seconds) { Engine.invokes.Add(new Engine.Invocation { target = this, method = method, due = Engine.gameTime + seconds, order = Engine.invokes.Count }); }
 		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.target == this); }
 		public void CancelInvoke(string method) { Engine.invokes.RemoveAll(i => i.target == this && i.method == method); }
+		public bool IsInvoking(string method) { return Engine.invokes.Any(i => i.target == this && i.method == method); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{

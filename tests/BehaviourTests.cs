@@ -42,6 +42,14 @@ public class BehaviourTests
 		Assert.Equal(2, GameController.MAX_HEALTH);
 		Assert.Contains(Engine.sounds, s => s.clip.name == "arrowHitPlayer");
 		Assert.True(Ep.playerHit);
+
+		// A hit late in the arrow's four seconds is still undone when it goes.
+		Ep late = EpArrow(38, 500);
+		Engine.Run(3.9f);
+		Assert.True(Ep.playerHit);
+		Engine.Run(0.2f);
+		Assert.False(late);
+		Assert.False(Ep.playerHit);
 	}
 
 	[Fact]
@@ -377,9 +385,11 @@ public class BehaviourTests
 		ParticleSystem flames = fire.gameObject.AddComponent<ParticleSystem>();
 		PlayerFireArrow player = Host.Rig<PlayerFireArrow>("playerFire");
 		ParticleSystem playerFlames = player.gameObject.AddComponent<ParticleSystem>();
-		controller.checkPoint = 5;
 		try
 		{
+			Engine.Frame();
+			Assert.False(flames.enableEmission);
+			controller.checkPoint = 5;
 			Engine.Run(0.5f);
 			Assert.Equal(0.6f, flames.startSize, 3);
 			Assert.Equal(0.3f, playerFlames.startSize);

@@ -281,9 +281,16 @@ public class LevelTests
 		Assert.Equal(new[] { "0", "WAVE : 1/7" }, Engine.Texts());
 		Assert.Equal(new Rect(1200, 30, 51, 60), Engine.DrawnTexture(control.texPause).rect);
 
-		GameController.MAX_HEALTH = 100;
-		Host.Find("horse").SetActive(false);
+		// A mounted rider's hidden horse is shown again; on foot, the horse goes and the crosshair drops.
+		GameObject horse = Host.Find("horse");
+		horse.SetActive(false);
 		Engine.Run(0.1f);
+		Assert.True(horse.activeSelf);
+		Assert.Equal("true", PlayerPrefs.GetString("horseIs"));
+		GameController.MAX_HEALTH = 100;
+		FireButton.isHorse = false;
+		Engine.Run(0.1f);
+		Assert.False(horse.activeSelf);
 		Assert.Equal(112, Engine.DrawnTexture(control.clockFG).rect.width);
 		Assert.Equal(new Rect(627.5f, 386.5f, 25, 25), Engine.DrawnTexture(control.targetPointer).rect);
 
@@ -297,7 +304,6 @@ public class LevelTests
 	public void FieldOfViewEasesToTheShotSniperOrDeath()
 	{
 		Host.Level();
-		Engine.ThrowErrors = false;
 		Engine.Run(2);
 		Assert.Equal(65, Camera.main.fieldOfView, 0);
 		Engine.Press("t");
@@ -350,6 +356,11 @@ public class LevelTests
 		Assert.Equal(0, Time.timeScale);
 		Engine.Press("escape");
 		Assert.Equal(1, Time.timeScale);
+		// After Escape resumes, the pause button still opens the panel.
+		Engine.Click(1220, 50);
+		Assert.NotNull(Host.Find("pausePanel"));
+		Assert.True(PanelButton.Press("resume"));
+		Engine.Frame();
 
 		GameController before = Controller();
 		Engine.Press("escape");
@@ -383,8 +394,6 @@ public class LevelTests
 	public void AtNoHealthTheRiderDiesAndTheFailPanelOffersRetryOrMenu()
 	{
 		Host.Level();
-		// Once the quiver is hidden, finding it again throws each frame; the engine logs that and goes on.
-		Engine.ThrowErrors = false;
 		Engine.Run(1);
 		GameController.MAX_HEALTH = 0;
 		Engine.Run(0.5f);
@@ -514,6 +523,7 @@ public class LevelTests
 		Wait.Until(() => Host.Playing(rider.transform, "crouchBow"), 10);
 		double crouched = Engine.time;
 		Assert.Contains(Engine.sounds, s => s.clip.name == "riderSteps");
+		Assert.Contains(Engine.sounds, s => s.clip.name == "riderRun");
 		Wait.Until(() => PlayerMove.isLastWave, 5);
 		Assert.Equal(2, Engine.time - crouched, 1);
 		Engine.Frame();

@@ -131,6 +131,7 @@ public class MenuTests
 		Assert.True(PanelButton.Press("back"));
 		Engine.Frame();
 		Assert.Null(Host.Find("policy"));
+		Assert.Null(Host.Find("Soundbuttonoff"));
 		foreach (string name in new[] { "mainMenu", "Playbutton", "Sharebutton", "MGbuttons", "Soundbutton", "title", "policyBtn" })
 			Assert.NotNull(Host.Find(name));
 	}

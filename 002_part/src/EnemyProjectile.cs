@@ -103,6 +103,16 @@ public class EnemyProjectile : MonoBehaviour
 		GameObject.Find ("ArcherPlayer").GetComponent<Animation> () ["shoot"].speed = 1f;
 	}
 
+	/// <summary>
+	/// An arrow that hits late in its 4 s life is destroyed before the reset is due, so the reset runs
+	/// then.
+	/// </summary>
+	public virtual void OnDestroy ()
+	{
+		if (IsInvoking ("playerHitFalse"))
+			playerHitFalse ();
+	}
+
 	public virtual void colliderOn ()
 	{
 		((Collider)gameObject.GetComponent<Collider> ()).enabled = true;

@@ -24,7 +24,7 @@ public class Ep : MonoBehaviour
 	[NonSerialized]
 	public static bool check = false;
 	[NonSerialized]
-	public static bool isBroken = false;
+	public bool isBroken = false;
 	public bool isDraw = false;
 	public Texture isDrawTex;
 	public bool arrowIns = true;
@@ -40,7 +40,7 @@ public class Ep : MonoBehaviour
 	public GameObject camm;
 	public virtual void Start ()
 	{
-		// isBroken is static, so each new Ep re-arms the break for all instances.
+		// Each Ep arms its own break.
 		isBroken = true;
 		check = false;
 		Invoke ("colliderOn", 0.5f);
@@ -123,6 +123,16 @@ public class Ep : MonoBehaviour
 		playerHit = false;
 		Ep.check = true;
 		GameObject.Find ("ArcherPlayer").GetComponent<Animation> () ["shoot"].speed = 1f;
+	}
+
+	/// <summary>
+	/// An arrow that hits late in its 4 s life is destroyed before the reset is due, so the reset runs
+	/// then.
+	/// </summary>
+	public virtual void OnDestroy ()
+	{
+		if (IsInvoking ("playerHitFalse"))
+			playerHitFalse ();
 	}
 
 	public virtual void colliderOn ()

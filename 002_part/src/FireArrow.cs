@@ -17,6 +17,7 @@ public class FireArrow: MonoBehaviour
 		if(controller.checkPoint==5 && this.gameObject.GetComponent<ParticleSystem>().startSize < 30){
 			x=x+0.01f;
 			this.gameObject.GetComponent<ParticleSystem>().startSize = x;
+			this.gameObject.GetComponent<ParticleSystem>().enableEmission = true;
 		}
 		else {this.gameObject.GetComponent<ParticleSystem> ().enableEmission=false;
 		}

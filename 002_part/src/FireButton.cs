@@ -57,8 +57,8 @@ public class FireButton : MonoBehaviour {
 	
 	public static bool isZero = false;
 	
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW;
+	float SH;
 	
 	Rect rectFire;
 	
@@ -164,6 +164,8 @@ public class FireButton : MonoBehaviour {
 	
 	public void Start ()
 	{
+		SW = Screen.width;
+		SH = Screen.height;
 		PlayerPrefs.SetString("horseIs", "true");
 		PlayerPrefs.Save();
 		
@@ -391,8 +393,6 @@ public class FireButton : MonoBehaviour {
 		{
 			Horse.SetActive(true);
 			isSpeedOne = true;
-			
-			isHorse = false;
 			
 			PlayerPrefs.SetString("horseIs", "true");
 			PlayerPrefs.Save();

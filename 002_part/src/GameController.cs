@@ -29,7 +29,7 @@ public class GameController : MonoBehaviour
     public Texture2D targetPointer;
     private Rect crossRect, crossRectH;
     //-----
-    private float SW = Screen.width, SH = Screen.height;
+    private float SW, SH;
     public GUISkin guiSkin;
     public Texture texPause;
     Texture texResume, texRestart, texMenu;
@@ -125,6 +125,7 @@ public class GameController : MonoBehaviour
         isDeathAds = true;
         AudioListener.volume = 1;
         w = Screen.width; h = Screen.height;
+        SW = Screen.width; SH = Screen.height;
         PlayerPrefs.SetInt("selectlevel", 1);
         PlayerPrefs.Save();
         iscrossbars = false;
@@ -233,7 +234,7 @@ public class GameController : MonoBehaviour
 				Time.timeScale = 1;
                 touchpad.SetActive(true);
                 fireButton.SetActive(true);
-                isPauseAds = false;
+                isPauseAds = true;
                 ads.SendMessage("HideNativeAd");
                 pausePanel.SetActive(false);
                 if (PlayerPrefs.GetString("MusicOn") == "True")
@@ -273,7 +274,8 @@ public class GameController : MonoBehaviour
         {
 
             GameObject.Find("archer").GetComponent<Renderer>().enabled = false;
-            GameObject.Find("quiver").SetActive(false);
+            if (GameObject.Find("quiver") != null)
+                GameObject.Find("quiver").SetActive(false);
             GameObject.Find("bow").GetComponent<Renderer>().enabled = false;
             playerRagdoll.SetActive(true);
 

@@ -74,9 +74,10 @@ public class HorsePlayerControl : MonoBehaviour {
 			RealArcherHorse.transform.rotation=LastPointCube.transform.rotation;
 			RealArcherHorse.SetActive(true);
 		}
-		// If TriggerCube is found hidden before the end, the fake cutscene is shown again. Turning
-		// TriggerCube back on makes this run once for each time it is hidden.
-		if(EnemyWaypointsActivation.isEnd==false && TriggerCube.activeSelf==false)
+		// If TriggerCube is found hidden before the end, outside the last wave that hides it, the
+		// fake cutscene is shown again. Turning TriggerCube back on makes this run once for each
+		// time it is hidden.
+		else if(EnemyWaypointsActivation.isEnd==false && TriggerCube.activeSelf==false)
 		{
 			fakeCam.SetActive(true);
 			GameObject.Find("archer").GetComponent<Renderer>().enabled=false;

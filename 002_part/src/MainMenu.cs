@@ -44,7 +44,7 @@ public class MainMenu : MonoBehaviour
 	static public bool stitial = true;
 
 
-	public MainMenu()
+	public virtual void Awake()
 	{
 		SW = Screen.width;
 		SH = Screen.height;
@@ -108,8 +108,8 @@ public class MainMenu : MonoBehaviour
 	{
 		mainMenu.SetActive(true);
 		policy.SetActive(false);
-		soundbtn.SetActive(true);
-		soundbtnoff.SetActive(true);
+		soundbtn.SetActive(PlayerPrefs.GetString("MusicOn") == "True");
+		soundbtnoff.SetActive(PlayerPrefs.GetString("MusicOn") == "False");
 		policyBtn.SetActive(true);
 		title.SetActive(true);
 		playbtn.SetActive(true);

@@ -90,7 +90,7 @@ public class PlayerMove : UnityEngine.MonoBehaviour
 			checkSound = false;
 		}
 		if(this.gameObject.GetComponent<UnityEngine.Animation>().IsPlaying("runBow")){
-			this.GetComponent<UnityEngine.AudioSource>().clip = this.soundWalk;
+			this.GetComponent<UnityEngine.AudioSource>().clip = this.soundrun;
 			if(checkSound){
 				this.GetComponent<UnityEngine.AudioSource>().Play();
 				Invoke("makingTrue",0.45f);
