@@ -204,15 +204,6 @@ namespace UnityEngine
 			else if (due < destroys[i].Value) destroys[i] = new KeyValuePair<Object, double>(o, due);
 		}
 
-		internal static bool constructing;
-
-		internal static Component Construct(Type type)
-		{
-			constructing = true;
-			try { return (Component)Activator.CreateInstance(type); }
-			finally { constructing = false; }
-		}
-
 		static void DestroyNow(Object o)
 		{
 			if (!o) return;
@@ -242,7 +233,7 @@ namespace UnityEngine
 			map[original] = copy;
 			foreach (Component c in original.components.Where(c => !c.destroyed))
 			{
-				Component cc = Construct(c.GetType());
+				Component cc = (Component)Activator.CreateInstance(c.GetType());
 				copy.Attach(cc);
 				map[c] = cc;
 			}

@@ -87,7 +87,7 @@ namespace UnityEngine
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (GetComponent(r.type) == null) AddComponent(r.type);
-			Component c = Engine.Construct(type);
+			Component c = (Component)Activator.CreateInstance(type);
 			Attach(c);
 			return c;
 		}

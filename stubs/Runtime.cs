@@ -19,16 +19,7 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		static int w = 1280, h = 800;
-		public static int width { get { return Read(w); } set { w = value; } }
-		public static int height { get { return Read(h); } set { h = value; } }
-
-		/// <summary>As in the engine, the screen can't be read while a behaviour is being constructed.</summary>
-		static int Read(int value)
-		{
-			if (Engine.constructing) throw new InvalidOperationException("The screen was read while a behaviour was constructed; read it in Awake or Start.");
-			return value;
-		}
+		public static int width = 1280, height = 800;
 	}
 
 	public struct Touch

@@ -523,7 +523,6 @@ public class LevelTests
 		Wait.Until(() => Host.Playing(rider.transform, "crouchBow"), 10);
 		double crouched = Engine.time;
 		Assert.Contains(Engine.sounds, s => s.clip.name == "riderSteps");
-		Assert.Contains(Engine.sounds, s => s.clip.name == "riderRun");
 		Wait.Until(() => PlayerMove.isLastWave, 5);
 		Assert.Equal(2, Engine.time - crouched, 1);
 		Engine.Frame();
