@@ -117,15 +117,15 @@ public class ArcherEnemyAI : MonoBehaviour
 	{
 		// isDeathSound makes the death sound play once, not every frame the clip runs.
 		if (PlayerPrefs.GetString ("MusicOn") == "True"
-			&& ((Animation)GetComponent<Animation> ()).IsPlaying ("ARCH_Dying")
+			&& GetComponent<Animation> ().IsPlaying ("ARCH_Dying")
 			&& isDeathSound) {
 			GetComponent<AudioSource> ().PlayOneShot (deathSound, 2f);
 			isDeathSound = false;
 		}
 		// isWalkSound is cleared and restored 0.4 s later, so footsteps play at most every 0.4 s.
 		if (PlayerPrefs.GetString ("MusicOn") == "True"
-			&& ((Animation)GetComponent<Animation> ()).IsPlaying (moveAnim.name)
-			&& !((Animation)GetComponent<Animation> ()).IsPlaying ("Side_Bow_Load_And_Fire")
+			&& GetComponent<Animation> ().IsPlaying (moveAnim.name)
+			&& !GetComponent<Animation> ().IsPlaying ("Side_Bow_Load_And_Fire")
 			&& isWalkSound
 			&& walkSound) {
 			print ("Playing walk audio");
@@ -134,14 +134,14 @@ public class ArcherEnemyAI : MonoBehaviour
 			Invoke ("isWalkSoundTrue", 0.4f);
 		}
 		// Outside the activation radius the body is frozen in place.
-		if (Vector3.Distance (playerForDist.position, enemyForDist.position) <= (float)enemyActivationDistance) {
-			if (((Animation)((Component)model.transform).GetComponent<Animation> ()).IsPlaying ("fallBack") || ((Animation)((Component)model.transform).GetComponent<Animation> ()).IsPlaying ("fallToFace")) {
-				((Rigidbody)GetComponent<Rigidbody> ()).constraints = RigidbodyConstraints.FreezeAll;
+		if (Vector3.Distance (playerForDist.position, enemyForDist.position) <= enemyActivationDistance) {
+			if (model.transform.GetComponent<Animation> ().IsPlaying ("fallBack") || model.transform.GetComponent<Animation> ().IsPlaying ("fallToFace")) {
+				GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
 			}
 			if (Vector3.Distance (_me.position, player.position) > attackDist) {
 				arrowEnemyhand.GetComponent<Renderer> ().enabled = false;
-				if (!((Animation)((Component)model.transform).GetComponent<Animation> ()).IsPlaying ("hit1") && !((Animation)((Component)model.transform).GetComponent<Animation> ()).IsPlaying ("fallBack") && !((Animation)((Component)model.transform).GetComponent<Animation> ()).IsPlaying ("fallToFace")) {
-					((Animation)model.GetComponent<Animation> ()).Stop (attackAnim1.name);
+				if (!model.transform.GetComponent<Animation> ().IsPlaying ("hit1") && !model.transform.GetComponent<Animation> ().IsPlaying ("fallBack") && !model.transform.GetComponent<Animation> ().IsPlaying ("fallToFace")) {
+					model.GetComponent<Animation> ().Stop (attackAnim1.name);
 					localSpeed = tempspeed;
 					isZombieHitPlayer = false;
 					// Turn rate is a fraction per frame: at 60 fps, 9/60 = 0.15 of the remaining
@@ -153,8 +153,8 @@ public class ArcherEnemyAI : MonoBehaviour
 					// World-space forward step; scaled by deltaTime below, localSpeed 5 moves 5
 					// units per second.
 					Vector3 val = _me.TransformDirection (0f, 0f, localSpeed);
-					((Rigidbody)GetComponent<Rigidbody> ()).MovePosition (new Vector3 (((Rigidbody)GetComponent<Rigidbody> ()).position.x, Terrain.activeTerrain.SampleHeight (((Component)this).transform.position) - 16.5f, ((Rigidbody)GetComponent<Rigidbody> ()).position.z) + val * Time.deltaTime);
-					((Animation)model.GetComponent<Animation> ()).Play (moveAnim.name);
+					GetComponent<Rigidbody> ().MovePosition (new Vector3 (GetComponent<Rigidbody> ().position.x, Terrain.activeTerrain.SampleHeight (transform.position) - 16.5f, GetComponent<Rigidbody> ().position.z) + val * Time.deltaTime);
+					model.GetComponent<Animation> ().Play (moveAnim.name);
 					// isZombieRun lets ZombieRun be scheduled once per approach; Attack clears it.
 					if (!isZombieRun) {
 						isZombieRun = true;
@@ -165,13 +165,13 @@ public class ArcherEnemyAI : MonoBehaviour
 				// Speed is zeroed while shooting; the approach branch restores it from tempspeed.
 				localSpeed = 0f;
 				Attack ();
-				((Rigidbody)GetComponent<Rigidbody> ()).constraints = RigidbodyConstraints.FreezeAll;
+				GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
 			} else {
 				model.GetComponent<Animation> () [attackAnim1.name].layer = 100;
 				localSpeed = tempspeed;
 			}
 		} else {
-			((Rigidbody)GetComponent<Rigidbody> ()).constraints = RigidbodyConstraints.FreezeAll;
+			GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
 		}
 	}
 
@@ -185,8 +185,8 @@ public class ArcherEnemyAI : MonoBehaviour
 		} else {
 			arrowEnemyhand.GetComponent<Renderer> ().enabled = false;
 		}
-		if (!((Animation)model.GetComponent<Animation> ()).IsPlaying ("fallBack") && !((Animation)model.GetComponent<Animation> ()).IsPlaying ("fallToFace") && !((Animation)model.GetComponent<Animation> ()).IsPlaying ("hit1")) {
-			((Animation)model.GetComponent<Animation> ()).Play (attackAnim1.name);
+		if (!model.GetComponent<Animation> ().IsPlaying ("fallBack") && !model.GetComponent<Animation> ().IsPlaying ("fallToFace") && !model.GetComponent<Animation> ().IsPlaying ("hit1")) {
+			model.GetComponent<Animation> ().Play (attackAnim1.name);
 			model.GetComponent<Animation> () [attackAnim1.name].layer = 100;
 			// Fires once per cycle past 0.872222; fireBow blocks more shots until fireBowTrue runs
 			// 1.5 s later.

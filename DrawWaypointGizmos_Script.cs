@@ -8,7 +8,7 @@ public class DrawWaypointGizmos_Script : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		lastWayPoint = ((Component)this).gameObject.transform.position;
+		lastWayPoint = gameObject.transform.position;
 	}
 
 	/// <summary>
@@ -18,15 +18,13 @@ public class DrawWaypointGizmos_Script : MonoBehaviour
 	/// </summary>
 	public virtual void OnDrawGizmos ()
 	{
-		Component[] componentsInChildren = ((Component)this).gameObject.GetComponentsInChildren (typeof(Transform));
-		int i = 0;
-		Component[] array = componentsInChildren;
-		for (int length = array.Length; i < length; i++) {
-			Transform val = (Transform)array [i];
-			Gizmos.DrawSphere (((Component)val).transform.position, 0.2f);
+		Component[] componentsInChildren = gameObject.GetComponentsInChildren (typeof(Transform));
+		for (int i = 0; i < componentsInChildren.Length; i++) {
+			Transform waypoint = (Transform)componentsInChildren [i];
+			Gizmos.DrawSphere (waypoint.position, 0.2f);
 			Gizmos.color = Color.white;
-			Gizmos.DrawLine (lastWayPoint, ((Component)val).transform.position);
-			lastWayPoint = ((Component)val).transform.position;
+			Gizmos.DrawLine (lastWayPoint, waypoint.position);
+			lastWayPoint = waypoint.position;
 		}
 	}
 }

@@ -37,11 +37,11 @@ public class EnemyProjectile : MonoBehaviour
 		check = false;
 		// Collisions can count only after colliderOn, 0.5 s after spawn.
 		Invoke ("colliderOn", 0.5f);
-		((Renderer)gameObject.GetComponent<Renderer> ()).enabled = true;
-		((Rigidbody)GetComponent<Rigidbody> ()).isKinematic = false;
-		quiverLocalPosition = ((Component)this).transform.localPosition;
-		quiverLocalRotation = ((Component)this).transform.localRotation.eulerAngles;
-		quiver = ((Component)this).transform.parent;
+		gameObject.GetComponent<Renderer> ().enabled = true;
+		GetComponent<Rigidbody> ().isKinematic = false;
+		quiverLocalPosition = transform.localPosition;
+		quiverLocalRotation = transform.localRotation.eulerAngles;
+		quiver = transform.parent;
 		forOnce1 = true;
 		forOnce2 = true;
 		playerHit = false;
@@ -49,20 +49,20 @@ public class EnemyProjectile : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		velocity = ((Component)this).transform.right * -27f;
-		((Component)this).transform.position = ((Component)this).transform.position + velocity * Time.deltaTime;
+		velocity = transform.right * -27f;
+		transform.position = transform.position + velocity * Time.deltaTime;
 		// Called every frame, but the first call already ends the arrow about 4 seconds in.
-		UnityEngine.Object.Destroy (((Component)this).gameObject, 4f);
+		UnityEngine.Object.Destroy (gameObject, 4f);
 	}
 
 	public virtual void OnCollisionEnter (Collision other)
 	{
 		PlayerRelativeControl.check = true;
 		// Hits are recognised by object name only; renaming those objects stops the damage.
-		if (((UnityEngine.Object)other.gameObject).name == "Third Person Control" || ((UnityEngine.Object)other.gameObject).name == "ArcherPlayer" || ((UnityEngine.Object)other.gameObject).name == "Player") {
-			((Collider)gameObject.GetComponent<Collider> ()).enabled = false;
+		if (other.gameObject.name == "Third Person Control" || other.gameObject.name == "ArcherPlayer" || other.gameObject.name == "Player") {
+			gameObject.GetComponent<Collider> ().enabled = false;
 			if (!FireButton.isHorse) {
-				((FireButton)((Component)GameObject.Find ("_FireButton").GetComponent (typeof(FireButton))).gameObject.GetComponent (typeof(FireButton))).zoomin ();
+				((FireButton)GameObject.Find ("_FireButton").GetComponent (typeof(FireButton)).gameObject.GetComponent (typeof(FireButton))).zoomin ();
 			}
 			// Hit sounds play only while health is still above zero before this hit.
 			if (GameController.MAX_HEALTH > 0 && PlayerPrefs.GetString ("MusicOn") == "True") {
@@ -70,7 +70,7 @@ public class EnemyProjectile : MonoBehaviour
 				GetComponent<AudioSource> ().PlayOneShot (arrowHitPlayer1, 0.5f);
 			}
 			GameObject val = null;
-			((Renderer)gameObject.GetComponent<Renderer> ()).enabled = false;
+			gameObject.GetComponent<Renderer> ().enabled = false;
 			if (FireButton.isHorse) {
 				val = ((GameObject)Instantiate (bloodPrefab, GameObject.Find ("ArcherPlayer").transform.position + new Vector3 (0f, 2f, 0f), GameObject.Find ("ArcherPlayer").transform.rotation));
 				// Vibration happens only on horseback.
@@ -115,6 +115,6 @@ public class EnemyProjectile : MonoBehaviour
 
 	public virtual void colliderOn ()
 	{
-		((Collider)gameObject.GetComponent<Collider> ()).enabled = true;
+		gameObject.GetComponent<Collider> ().enabled = true;
 	}
 }

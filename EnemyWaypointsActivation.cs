@@ -49,7 +49,7 @@ public class EnemyWaypointsActivation : MonoBehaviour
 	/// </summary>
 	public static void AutoResize (int screenWidth, int screenHeight)
 	{
-		Vector2 vector = new Vector2 ((float)(Screen.width / ((float)screenWidth)), (float)(Screen.height / ((float)screenHeight)));
+		Vector2 vector = new Vector2 (Screen.width / (float)screenWidth, Screen.height / (float)screenHeight);
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (vector.x, vector.y, 1f));
 	}
 
@@ -87,7 +87,7 @@ public class EnemyWaypointsActivation : MonoBehaviour
 			EnemyCollection [EnemyCollectionActive].SetActive (true);
 			HorsePlayerControl.firstEnemy = false;
 		}
-		if (EnemyCollectionActive < 7 && !GameController.missionComplete && ((Component [])EnemyCollection [EnemyCollectionActive].GetComponentsInChildren (typeof(CapsuleCollider))).Length == 0 && EnemyCollection [EnemyCollectionActive].activeSelf) {
+		if (EnemyCollectionActive < 7 && !GameController.missionComplete && EnemyCollection [EnemyCollectionActive].GetComponentsInChildren (typeof(CapsuleCollider)).Length == 0 && EnemyCollection [EnemyCollectionActive].activeSelf) {
 			UnityEngine.Object.Destroy (EnemyCollection [EnemyCollectionActive]);
 			if (!complete) {
 				// EnemyCollectionActive is static, shared by all instances, only ever incremented
@@ -118,7 +118,7 @@ public class EnemyWaypointsActivation : MonoBehaviour
 		mainCamera.transform.localPosition = new Vector3 (0.5868913f, 0.7341168f, -2.404646f);
 		mainCamera.transform.localEulerAngles = new Vector3 (3f, 0f, 0f);
 		mainCamera.GetComponent<Camera> ().fieldOfView = 60f;
-		((Behaviour)nextScript).enabled = true;
-		((Behaviour)thisScript).enabled = false;
+		nextScript.enabled = true;
+		thisScript.enabled = false;
 	}
 }

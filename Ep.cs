@@ -44,11 +44,11 @@ public class Ep : MonoBehaviour
 		isBroken = true;
 		check = false;
 		Invoke ("colliderOn", 0.5f);
-		((Renderer)gameObject.GetComponent<Renderer> ()).enabled = true;
-		((Rigidbody)GetComponent<Rigidbody> ()).isKinematic = false;
-		quiverLocalPosition = ((Component)this).transform.localPosition;
-		quiverLocalRotation = ((Component)this).transform.localRotation.eulerAngles;
-		quiver = ((Component)this).transform.parent;
+		gameObject.GetComponent<Renderer> ().enabled = true;
+		GetComponent<Rigidbody> ().isKinematic = false;
+		quiverLocalPosition = transform.localPosition;
+		quiverLocalRotation = transform.localRotation.eulerAngles;
+		quiver = transform.parent;
 		forOnce1 = true;
 		forOnce2 = true;
 		playerHit = false;
@@ -56,14 +56,14 @@ public class Ep : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		velocity = ((Component)this).transform.right * -10f;
-		((Component)this).transform.position = ((Component)this).transform.position + velocity * Time.deltaTime;
-		UnityEngine.Object.Destroy (((Component)this).gameObject, 4f);
-		dist = Mathf.Abs ((((Component)this).gameObject.transform.position - camm.transform.position).magnitude);
+		velocity = transform.right * -10f;
+		transform.position = transform.position + velocity * Time.deltaTime;
+		UnityEngine.Object.Destroy (gameObject, 4f);
+		dist = Mathf.Abs ((gameObject.transform.position - camm.transform.position).magnitude);
 		// Within 192.45 units of camm the component disables itself, stopping flight; the pending
 		// Invoke still fires on a disabled behaviour.
 		if (dist < 192.45f) {
-			((Behaviour)((Ep)gameObject.GetComponent (typeof(Ep)))).enabled = false;
+			((Ep)gameObject.GetComponent (typeof(Ep))).enabled = false;
 			if (isBroken) {
 				Invoke ("Broken", 0.2f);
 				isBroken = false;
@@ -74,7 +74,7 @@ public class Ep : MonoBehaviour
 	public virtual void OnGUI ()
 	{
 		// Covers the whole screen with isDrawTex on every GUI pass while enabled.
-		GUI.DrawTexture (new Rect (0f, 0f, (float)Screen.width, (float)Screen.height), isDrawTex);
+		GUI.DrawTexture (new Rect (0f, 0f, Screen.width, Screen.height), isDrawTex);
 	}
 
 	/// <summary>
@@ -82,26 +82,26 @@ public class Ep : MonoBehaviour
 	/// </summary>
 	public virtual void Broken ()
 	{
-		((Rigidbody)gameObject.GetComponent<Rigidbody> ()).useGravity = true;
-		Vector3 centerOfMass = ((Rigidbody)gameObject.GetComponent<Rigidbody> ()).centerOfMass;
+		gameObject.GetComponent<Rigidbody> ().useGravity = true;
+		Vector3 centerOfMass = gameObject.GetComponent<Rigidbody> ().centerOfMass;
 		centerOfMass.x = -5f;
-		((Rigidbody)gameObject.GetComponent<Rigidbody> ()).centerOfMass = centerOfMass;
+		gameObject.GetComponent<Rigidbody> ().centerOfMass = centerOfMass;
 		isDraw = true;
 	}
 
 	public virtual void OnCollisionEnter (Collision other)
 	{
 		PlayerRelativeControl.check = true;
-		if (((UnityEngine.Object)other.gameObject).name == "Third Person Control" || ((UnityEngine.Object)other.gameObject).name == "ArcherPlayer" || ((UnityEngine.Object)other.gameObject).name == "Player") {
-			((Collider)gameObject.GetComponent<Collider> ()).enabled = false;
-			((FireButton)((Component)GameObject.Find ("_FireButton").GetComponent (typeof(FireButton))).gameObject.GetComponent (typeof(FireButton))).zoomin ();
+		if (other.gameObject.name == "Third Person Control" || other.gameObject.name == "ArcherPlayer" || other.gameObject.name == "Player") {
+			gameObject.GetComponent<Collider> ().enabled = false;
+			((FireButton)GameObject.Find ("_FireButton").GetComponent (typeof(FireButton)).gameObject.GetComponent (typeof(FireButton))).zoomin ();
 			// Hit sounds play only while health is still above zero before this hit.
 			if (GameController.MAX_HEALTH > 0 && PlayerPrefs.GetString ("MusicOn") == "True") {
 				GetComponent<AudioSource> ().PlayOneShot (arrowHitPlayer, 0.5f);
 				GetComponent<AudioSource> ().PlayOneShot (arrowHitPlayer1, 0.5f);
 			}
 			GameObject val = null;
-			((Renderer)gameObject.GetComponent<Renderer> ()).enabled = false;
+			gameObject.GetComponent<Renderer> ().enabled = false;
 			val = ((GameObject)Instantiate (bloodPrefab, GameObject.Find ("ArcherPlayer").transform.position + new Vector3 (0f, 1f, 0f), GameObject.Find ("ArcherPlayer").transform.rotation));
 			playerHit = true;
 			UnityEngine.Object.Destroy (val, 1f);
@@ -137,6 +137,6 @@ public class Ep : MonoBehaviour
 
 	public virtual void colliderOn ()
 	{
-		((Collider)gameObject.GetComponent<Collider> ()).enabled = true;
+		gameObject.GetComponent<Collider> ().enabled = true;
 	}
 }
