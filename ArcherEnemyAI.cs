@@ -152,8 +152,8 @@ public class ArcherEnemyAI : MonoBehaviour
 					_me.eulerAngles = new Vector3 (0f, _me.eulerAngles.y, 0f);
 					// World-space forward step; scaled by deltaTime below, localSpeed 5 moves 5
 					// units per second.
-					Vector3 val = _me.TransformDirection (0f, 0f, localSpeed);
-					GetComponent<Rigidbody> ().MovePosition (new Vector3 (GetComponent<Rigidbody> ().position.x, Terrain.activeTerrain.SampleHeight (transform.position) - 16.5f, GetComponent<Rigidbody> ().position.z) + val * Time.deltaTime);
+					Vector3 step = _me.TransformDirection (0f, 0f, localSpeed);
+					GetComponent<Rigidbody> ().MovePosition (new Vector3 (GetComponent<Rigidbody> ().position.x, Terrain.activeTerrain.SampleHeight (transform.position) - 16.5f, GetComponent<Rigidbody> ().position.z) + step * Time.deltaTime);
 					model.GetComponent<Animation> ().Play (moveAnim.name);
 					// isZombieRun lets ZombieRun be scheduled once per approach; Attack clears it.
 					if (!isZombieRun) {
@@ -216,8 +216,7 @@ public class ArcherEnemyAI : MonoBehaviour
 	public virtual void ZombieHitPlayer ()
 	{
 		// The int overload excludes the max, so this yields 0 or 1, each clip half the time.
-		int num = UnityEngine.Random.Range (0, 2);
-		if (num == 0) {
+		if (UnityEngine.Random.Range (0, 2) == 0) {
 			GetComponent<AudioSource> ().PlayOneShot (zombieAttack1, 2f);
 		} else {
 			GetComponent<AudioSource> ().PlayOneShot (zombieAttack2, 2f);

@@ -69,21 +69,21 @@ public class EnemyProjectile : MonoBehaviour
 				GetComponent<AudioSource> ().PlayOneShot (arrowHitPlayer, 0.5f);
 				GetComponent<AudioSource> ().PlayOneShot (arrowHitPlayer1, 0.5f);
 			}
-			GameObject val = null;
+			GameObject blood = null;
 			gameObject.GetComponent<Renderer> ().enabled = false;
 			if (FireButton.isHorse) {
-				val = ((GameObject)Instantiate (bloodPrefab, GameObject.Find ("ArcherPlayer").transform.position + new Vector3 (0f, 2f, 0f), GameObject.Find ("ArcherPlayer").transform.rotation));
+				blood = ((GameObject)Instantiate (bloodPrefab, GameObject.Find ("ArcherPlayer").transform.position + new Vector3 (0f, 2f, 0f), GameObject.Find ("ArcherPlayer").transform.rotation));
 				// Vibration happens only on horseback.
 				Handheld.Vibrate ();
 			} else if (!FireButton.isHorse) {
-				val = ((GameObject)Instantiate (bloodPrefab, GameObject.Find ("ArcherPlayer").transform.position + new Vector3 (0f, 1f, 0f), GameObject.Find ("ArcherPlayer").transform.rotation));
+				blood = ((GameObject)Instantiate (bloodPrefab, GameObject.Find ("ArcherPlayer").transform.position + new Vector3 (0f, 1f, 0f), GameObject.Find ("ArcherPlayer").transform.rotation));
 			}
 			if (!FireButton.isHorse) {
 				playerHit = true;
 			} else {
 				FireButton.isZero = false;
 			}
-			UnityEngine.Object.Destroy (val, 1f);
+			UnityEngine.Object.Destroy (blood, 1f);
 			// Flags reset 0.9 s after the hit, just before the blood is removed at 1 s.
 			Invoke ("playerHitFalse", 0.9f);
 			// From 100, two hits reach 0 and the death sound plays.

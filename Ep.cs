@@ -100,11 +100,11 @@ public class Ep : MonoBehaviour
 				GetComponent<AudioSource> ().PlayOneShot (arrowHitPlayer, 0.5f);
 				GetComponent<AudioSource> ().PlayOneShot (arrowHitPlayer1, 0.5f);
 			}
-			GameObject val = null;
+			GameObject blood = null;
 			gameObject.GetComponent<Renderer> ().enabled = false;
-			val = ((GameObject)Instantiate (bloodPrefab, GameObject.Find ("ArcherPlayer").transform.position + new Vector3 (0f, 1f, 0f), GameObject.Find ("ArcherPlayer").transform.rotation));
+			blood = ((GameObject)Instantiate (bloodPrefab, GameObject.Find ("ArcherPlayer").transform.position + new Vector3 (0f, 1f, 0f), GameObject.Find ("ArcherPlayer").transform.rotation));
 			playerHit = true;
-			UnityEngine.Object.Destroy (val, 1f);
+			UnityEngine.Object.Destroy (blood, 1f);
 			print ("...........................before invoke...");
 			Invoke ("playerHitFalse", 0.9f);
 			// Each hit costs one health point; the hit that reaches 0 plays the death sound.

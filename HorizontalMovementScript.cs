@@ -25,11 +25,11 @@ public class HorizontalMovementScript : MonoBehaviour
 	/// </summary>
 	public virtual void Update ()
 	{
-		Vector2 val = rotateJoystick.position;
-		val.x *= rotationSpeed.x;
-		val.y *= rotationSpeed.y;
-		val *= Time.deltaTime;
-		thisTransform.Rotate (0f, val.x, 0f, Space.World);
-		cameraPivot.Rotate (- val.y, 0f, 0f);
+		Vector2 turn = rotateJoystick.position;
+		turn.x *= rotationSpeed.x;
+		turn.y *= rotationSpeed.y;
+		turn *= Time.deltaTime;
+		thisTransform.Rotate (0f, turn.x, 0f, Space.World);
+		cameraPivot.Rotate (- turn.y, 0f, 0f);
 	}
 }

@@ -130,12 +130,11 @@ public class HorseSetting : MonoBehaviour
 			GameObject.Find ("archerPlayer1").GetComponent<Animation>().CrossFade("archerHorseGetOn" ,0.2f,PlayMode.StopAll);
 			// The rider is moved 1 unit along x before being parented to the spine, so it keeps
 			// that offset while riding.
-			float _temp = GameObject.Find ("archerPlayer1").transform.position.x + 1 ;
-			var _tempPos =GameObject.Find ("archerPlayer1").transform.position;
+			var riderPosition =GameObject.Find ("archerPlayer1").transform.position;
 		
 			
-			_tempPos.x = _temp;
-			GameObject.Find ("archerPlayer1").transform.position = _tempPos;
+			riderPosition.x = riderPosition.x + 1;
+			GameObject.Find ("archerPlayer1").transform.position = riderPosition;
 			// Disabling the collider keeps this mount from running twice.
 			GetComponent<CapsuleCollider>().enabled = false;
 			
