@@ -183,7 +183,7 @@ public class FireButton : MonoBehaviour {
 		staghealth3 = 2;
 		staghealth4 = 2;
 		staghealth5 = 2;
-		// Each loose in PausePlayAnimatio takes one from this, starting at 12.
+		// Each loose in ResumePlayAnimation takes one from this, starting at 12.
 		Playerhealth = 12;
 		controller1 = false;
 		control = true;
@@ -491,7 +491,7 @@ public class FireButton : MonoBehaviour {
 			for (int i=0; i<Input.touchCount; i++)
 			{
 				// A touch on the fire rect counts only while isZero is set. PausePlayAnimation
-				// sets it when the draw is frozen, and PausePlayAnimatio clears it on the loose.
+				// sets it when the draw is frozen, and ResumePlayAnimation clears it on the loose.
 				if (rectFire.Contains(Input.GetTouch(i).position) && Input.touchCount > 0 && isZero && invers)
 				{
 					
@@ -679,12 +679,9 @@ public class FireButton : MonoBehaviour {
 				PlayerPrefs.Save();
 				if(PlayerPrefs.GetString("MusicOn") == "True")
 				{	
-					// Random.Range with ints excludes the upper bound, so val is 0 or 1 and
+					// Random.Range with ints excludes the upper bound, so the clip is 0 or 1 and
 					// objectSound needs at least two clips.
-					int val = Random.Range(0,2);
-					
-					
-					AudioSource.PlayClipAtPoint(objectSound[val],hit.collider.gameObject.transform.position);
+					AudioSource.PlayClipAtPoint(objectSound[Random.Range(0,2)],hit.collider.gameObject.transform.position);
 				}
 			}
 			
@@ -1173,7 +1170,7 @@ public class FireButton : MonoBehaviour {
 		if(general == false)
 			PausePlayAnimation(animcheck);
 		else
-			PausePlayAnimatio(animcheck);
+			ResumePlayAnimation(animcheck);
 	}
 	
 	/// <summary>
@@ -1184,7 +1181,6 @@ public class FireButton : MonoBehaviour {
 		
 	{
 		
-		float temp1;
 		bool t1 = true;
 		
 		bool stop = true;
@@ -1205,8 +1201,6 @@ public class FireButton : MonoBehaviour {
 			// t1 starts equal to stop, so only the first matching state is changed.
 			if(t1 == stop)
 			{
-				temp1 = a.speed;
-				
 				a.speed = 0; 
 				
 				SS4Cam = 0;
@@ -1234,11 +1228,10 @@ public class FireButton : MonoBehaviour {
 	/// totalArrows, then restarts the clip at speed 1. generalfalse, one second later, clears
 	/// general and ShootAnim and re-arms invers to end the cycle.
 	/// </summary>
-	public void PausePlayAnimatio(Animation animcheck)
+	public void ResumePlayAnimation(Animation animcheck)
 		
 	{
 		
-		float temp;
 		bool t1 = true;
 		
 		bool stop = true;
@@ -1263,8 +1256,6 @@ public class FireButton : MonoBehaviour {
 				if(Application.loadedLevel == 3)
 					GameController.totalArrows --;
 				
-				
-				temp = a.speed;
 				
 				a.speed = 1; 
 				
@@ -1299,7 +1290,6 @@ public class FireButton : MonoBehaviour {
 	public void ReverseAnimation(Animation animcheck)
 		
 	{
-		float temp;
 		bool t1 = true;
 		
 		bool stop = true;
@@ -1323,8 +1313,6 @@ public class FireButton : MonoBehaviour {
 			
 			if(t1 == stop)
 			{
-				temp = a.speed;
-				
 				a.speed = -1; 
 				
 				SS4Cam = -1;
@@ -1416,10 +1404,9 @@ public class FireButton : MonoBehaviour {
 		{
 			arrows[i].transform.parent = quiver;
 			arrows[i].transform.localPosition = arrowsQuiverPosition[i];
-			Vector3 temprot = arrowsQuiverRotation[i];
 			// Quaternion is a struct, so the edited copy must be assigned back.
 			Quaternion a = arrows[i].transform.localRotation;
-			a.eulerAngles = temprot;
+			a.eulerAngles = arrowsQuiverRotation[i];
 			arrows[i].transform.localRotation = a;
 		}
 		
