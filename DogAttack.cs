@@ -5,12 +5,12 @@ public class DogAttack : MonoBehaviour {
 	/// <summary>
 	/// Static, so all dogs share this flag and any dog's Start resets it.
 	/// </summary>
-	static public bool playerHi;
+	static public bool playerHit;
 	public AudioClip arrowHitPlayer;
 	public AudioClip playerDeath;
 	// Use this for initialization
 	void Start () {
-		playerHi=false;
+		playerHit=false;
 	}
 	
 	// Update is called once per frame
@@ -20,7 +20,7 @@ public class DogAttack : MonoBehaviour {
 	void OnTriggerEnter(Collider other)            
 	{ 
 		// These flags are set for any collider that enters, before the name check.
-		playerHi=true;
+		playerHit=true;
 		PlayerRelativeControl.check=true;
 		if(other.gameObject.name == "Third Person Control" || other.gameObject.name == "ArcherPlayer")                
 		{
@@ -45,6 +45,6 @@ public class DogAttack : MonoBehaviour {
 		FireButton.general = false;
 		FireButton.check = true;
 		GameObject.Find ("ArcherPlayer").GetComponent<Animation>()["shoot"].speed=1;
-		playerHi=false;
+		playerHit=false;
 	}
 }

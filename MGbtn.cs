@@ -38,17 +38,16 @@ public class MGbtn : MonoBehaviour {
 	
 	public virtual  void OnMouseUp (  )
 	{
-		string _nameFunction;
-		_nameFunction = gameObject.name;
+		string bname = gameObject.name;
 		
 		// Restores the scale captured in Start.
 		gameObject.transform.localScale = MGSize; 
 		
-		if(_nameFunction == "MGbuttons")
+		if(bname == "MGbuttons")
 		{
 			if(PlayerPrefs.GetString("MusicOn") == "True")
 			{
-				GetComponent<AudioSource>().PlayOneShot(buttonClick ,(float)2);
+				GetComponent<AudioSource>().PlayOneShot(buttonClick ,2);
 				
 			}
 			print("moreGames");

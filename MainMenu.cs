@@ -182,7 +182,7 @@ public class MainMenu : MonoBehaviour
 	public static void AutoResize(int screenWidth, int screenHeight)
 	{
 		// Scale from the design size to the screen, e.g. 800x480 drawn on 1600x960 gives 2x2.
-		Vector2 vector = new Vector2(Screen.width / float.Parse(screenWidth.ToString()), Screen.height / float.Parse(screenHeight.ToString()));
+		Vector2 vector = new Vector2(Screen.width / (float)screenWidth, Screen.height / (float)screenHeight);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(vector.x, vector.y, 1));
 	}
 
