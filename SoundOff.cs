@@ -38,7 +38,7 @@ public class SoundOff : UnityEngine.MonoBehaviour
     /// </summary>
     public static void  AutoResize ( int screenWidth  ,  int screenHeight  ){
         
-        UnityEngine.Vector2 resizeRatio = new UnityEngine.Vector2(((float) UnityEngine.Screen.width) / ((float) screenWidth), ((float) UnityEngine.Screen.height) / ((float) screenHeight));
+        UnityEngine.Vector2 resizeRatio = new UnityEngine.Vector2(UnityEngine.Screen.width / (float) screenWidth, UnityEngine.Screen.height / (float) screenHeight);
         UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, new UnityEngine.Vector3(resizeRatio.x, resizeRatio.y, 1));
     }
 
