@@ -135,12 +135,12 @@ public class ArcherEnemyAI : MonoBehaviour
 		}
 		// Outside the activation radius the body is frozen in place.
 		if (Vector3.Distance (playerForDist.position, enemyForDist.position) <= enemyActivationDistance) {
-			if (model.transform.GetComponent<Animation> ().IsPlaying ("fallBack") || model.transform.GetComponent<Animation> ().IsPlaying ("fallToFace")) {
+			if (model.GetComponent<Animation> ().IsPlaying ("fallBack") || model.GetComponent<Animation> ().IsPlaying ("fallToFace")) {
 				GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
 			}
 			if (Vector3.Distance (_me.position, player.position) > attackDist) {
 				arrowEnemyhand.GetComponent<Renderer> ().enabled = false;
-				if (!model.transform.GetComponent<Animation> ().IsPlaying ("hit1") && !model.transform.GetComponent<Animation> ().IsPlaying ("fallBack") && !model.transform.GetComponent<Animation> ().IsPlaying ("fallToFace")) {
+				if (!model.GetComponent<Animation> ().IsPlaying ("hit1") && !model.GetComponent<Animation> ().IsPlaying ("fallBack") && !model.GetComponent<Animation> ().IsPlaying ("fallToFace")) {
 					model.GetComponent<Animation> ().Stop (attackAnim1.name);
 					localSpeed = tempspeed;
 					isZombieHitPlayer = false;
